@@ -1,0 +1,9 @@
+using System;
+using System.Reflection;
+
+
+[assembly: CLSCompliant(true)]
+
+[assembly: AssemblyDescription("PointStocker Data Serialization")]
+[assembly: AssemblyConfiguration("")]
+[assembly: AssemblyCulture("")]

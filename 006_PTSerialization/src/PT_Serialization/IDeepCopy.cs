@@ -1,0 +1,7 @@
+namespace PT_Serialization
+{
+    public interface IDeepCopy <T>
+    {
+        void CopyTo(T other);
+    }
+}
