@@ -24,7 +24,7 @@ namespace PT_DataManager
             {
                 _actionItems.Add( 
                     new Alert( Alert.PRIORITY.MEDIUM, 
-                               Alert.CORRECTION_OPTION.NONE, 
+                               Alert.CORRECTION_OPTION.NO_ACTION, 
                                "Demo Version - No License Installed", 
                                "A valid license is not installed for the program.  " +
                                "The number of purchases will be limited to 100 until a license is installed.", 
@@ -38,7 +38,7 @@ namespace PT_DataManager
                 {
                     _actionItems.Add(
                         new Alert(Alert.PRIORITY.HIGH,
-                                   Alert.CORRECTION_OPTION.FIX_OPTION_PREFERENCE,
+                                   Alert.CORRECTION_OPTION.EMAIL_OPTIONS,
                                    "An originating email address is neeed for the E-Mailer to work properly.",
                                    "A source email address (i.e. \"From\" in an email) is required to send E-Mail from Purchase Tracker",
                                    "",
@@ -49,7 +49,7 @@ namespace PT_DataManager
                 {
                     _actionItems.Add(
                         new Alert(Alert.PRIORITY.HIGH,
-                                   Alert.CORRECTION_OPTION.FIX_OPTION_PREFERENCE,
+                                   Alert.CORRECTION_OPTION.EMAIL_OPTIONS,
                                    "An SMTP Password is needed for the E-Mailer to work properly.",
                                    "The Customer E-Mailer requires the SMTP password.  You have the \"SMTP Password\" field checked (meaning it is required) in the System Options. Your IT/Computer Specialist can assist you in getting this information. ",
                                    "",
@@ -60,7 +60,7 @@ namespace PT_DataManager
                 {
                     _actionItems.Add(
                         new Alert(Alert.PRIORITY.HIGH,
-                                   Alert.CORRECTION_OPTION.FIX_OPTION_PREFERENCE,
+                                   Alert.CORRECTION_OPTION.EMAIL_OPTIONS,
                                    "An SMTP Username is needed for the E-Mailer to work properly.",
                                    "The Customer E-Mailer requires the SMTP username to work properly.  Your IT/Computer Specialist can assist you in getting this information. ",
                                    "",
@@ -71,7 +71,7 @@ namespace PT_DataManager
                 {
                     _actionItems.Add(
                         new Alert(Alert.PRIORITY.HIGH,
-                                   Alert.CORRECTION_OPTION.FIX_OPTION_PREFERENCE,
+                                   Alert.CORRECTION_OPTION.EMAIL_OPTIONS,
                                    "An SMTP Server Address is needed for the E-Mailer to work properly.",
                                    "The Customer E-Mailer requires the SMTP server address to work properly.  Your IT/Computer Specialist can assist you in getting this information. ",
                                    "",
@@ -82,7 +82,7 @@ namespace PT_DataManager
                 {
                     _actionItems.Add(
                         new Alert(Alert.PRIORITY.HIGH,
-                                   Alert.CORRECTION_OPTION.FIX_OPTION_PREFERENCE,
+                                   Alert.CORRECTION_OPTION.EMAIL_OPTIONS,
                                    "An SMTP Server Port is needed for the E-Mailer to work properly.",
                                    "The Customer E-Mailer requires the SMTP Server Port to work properly.  Your IT/Computer Specialist can assist you in getting this information. ",
                                    "",

@@ -302,7 +302,7 @@ namespace PT_DataManager {
             if (_database.customers.Count == 0) {
                 _actionItems.Add(new Alert(
                     Alert.PRIORITY.HIGH, 
-                    Alert.CORRECTION_OPTION.ADD_CUSTOMER,
+                    Alert.CORRECTION_OPTION.CUSTOMERS_WINDOW,
                     "There are no customers defined.",
                     "You will need to add at least one customer to the system before you can use it.", "", true));
             }
@@ -311,7 +311,7 @@ namespace PT_DataManager {
             if (_database.adjustments.Count == 0) {
                 _actionItems.Add(new Alert(
                     Alert.PRIORITY.LOW,
-                    Alert.CORRECTION_OPTION.ADD_ADJUSTMENT,
+                    Alert.CORRECTION_OPTION.ADJUSTMENTS_WINDOW,
                     "There are no Adjustments defined.",
                     "Adjustments are used to account for fees (e.g. shipping) and discounts (e.g. coupons) associated with a purchase.  You don't need to define or use them, but they will help to paint a more accurate picture of your business transactions. ", "", true));
             }
@@ -320,7 +320,7 @@ namespace PT_DataManager {
             if (_database.taxes.Count == 0) {
                 _actionItems.Add(new Alert(
                     Alert.PRIORITY.LOW,
-                    Alert.CORRECTION_OPTION.ADD_TAX_ITEM,
+                    Alert.CORRECTION_OPTION.TAXES_WINDOW,
                     "There are no Tax Items defined.",
                     "Tax Items are used to calculate taxes for your purchase.", "", true));
             }
@@ -329,7 +329,7 @@ namespace PT_DataManager {
             if (_database.products.Count == 0) {
                 _actionItems.Add(new Alert(
                     Alert.PRIORITY.HIGH,
-                    Alert.CORRECTION_OPTION.ADD_PRODUCT,
+                    Alert.CORRECTION_OPTION.PRODUCTS_WINDOW,
                     "There are no products defined.",
                     "You will need to add at least one product to the system before you can use it.", "", true));
             }
@@ -342,16 +342,16 @@ namespace PT_DataManager {
                         if (!PT_Logic.Logic.IsValidEmail(cust.email)) {
                             _actionItems.Add(new Alert(
                                 Alert.PRIORITY.LOW,
-                                Alert.CORRECTION_OPTION.EDIT_CUSTOMER,
+                                Alert.CORRECTION_OPTION.EDIT_CUSTOMER_WINDOW,
                                 cust.ID,
                                 string.Format("Invalid email address for {0}", cust.ToString()),
                                 string.Format("The email address for {0} does not appear to be valid.  You will need to correct this if you wish to use the mail features of this program.", cust.ToString()),
                                 true));
                         }
-                        if ((cust.salutation.Length == 0) && (Configuration.data.emailModel.salMode == EMailModel.SALUTATION_MODE.MANUAL)) {
+                        if ((cust.salutation.Length == 0) && (Configuration.data.emailModel.salMode == EMailModel.SALUTATION_MODE.SAL_LAST_NAME)) {
                             _actionItems.Add(new Alert(
                                 Alert.PRIORITY.LOW,
-                                Alert.CORRECTION_OPTION.EDIT_CUSTOMER,
+                                Alert.CORRECTION_OPTION.EDIT_CUSTOMER_WINDOW,
                                 cust.ID,
                                 string.Format("Invalid salutation for {0}", cust.ToString()),
                                 string.Format("The salutation for {0} appears to be blank.  You will need to correct this if you wish to use the mail features of this program.", cust.ToString()),
@@ -365,7 +365,7 @@ namespace PT_DataManager {
                 if (prod.stockLevelMin > 0 && prod.stockLevel <= prod.stockLevelMin) {
                     _actionItems.Add(new Alert(
                         Alert.PRIORITY.HIGH,
-                        Alert.CORRECTION_OPTION.EDIT_PRODUCT,
+                        Alert.CORRECTION_OPTION.EDIT_PRODUCT_WINDOW,
                         prod.ID,
                         string.Format("Stock Levels for '{0}' are low.", prod.name),
                         "The current number of units for the product are below the minimum  level set for the product.  You need to add more inventory for this item.",
@@ -381,7 +381,7 @@ namespace PT_DataManager {
                     _actionItems.Add(new Alert(
                         Alert.PRIORITY.HIGH,
                         purch.ID,
-                        Alert.CORRECTION_OPTION.FIX_PURCHASE,
+                        Alert.CORRECTION_OPTION.PURCHASE_WINDOW,
                         string.Format("Purchase has invalid customer data."),
                         "The customer data for this purchase is invalid.  Until it is corrected, some features may not be available.  When you edit the Purchase, you will have to set the customer again (which is all that is required).",
                         true));
@@ -400,8 +400,8 @@ namespace PT_DataManager {
                     Alert.PRIORITY.HIGH,
                     Alert.CORRECTION_OPTION.RECONCILE_STOCK,
                     string.Format("Purchases have invalid stock transaction data."),
-                    "",
                     "At least one purchase has been found which contains invalid stock transaction data.  To correct this, use the \"Force Stock Reconciliation\" option on the Utilities menu.",
+                    "",
                     true));
             }
 
@@ -490,7 +490,7 @@ namespace PT_DataManager {
 
                 if (pass && !cust.receiveEmail) { pass = false; }
                 if (pass && !PT_Logic.Logic.IsValidEmail(cust.email)) { pass = false; }
-                if (pass && Configuration.data.emailModel.salMode == EMailModel.SALUTATION_MODE.MANUAL && cust.salutation.Length == 0) {
+                if (pass && Configuration.data.emailModel.salMode == EMailModel.SALUTATION_MODE.SAL_LAST_NAME && cust.salutation.Length == 0) {
                     pass = false;
                 }
                 if (pass) { answer.Add(_customerDict[ID]); }
@@ -772,7 +772,7 @@ namespace PT_DataManager {
             trans.quantity = (int)baseStockLevel;
             trans.note = "Adding Product";
             trans.productID = item.ID;
-            trans.type = StockTransaction.TRANSACTION_TYPE.STOCKING;
+            trans.type = StockTransaction.TRANSACTION_TYPE.QUANTITY_CHANGE;
             trans.stockPrice = item.stockPrice;
             AddStockTransaction(trans, fastProcessing);
 

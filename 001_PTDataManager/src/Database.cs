@@ -55,15 +55,15 @@ namespace PT_DataManager
             adjustments.Clear();
 
             // A $20.00 coupon
-            Adjustment newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.CREDIT,
-                                               Adjustment.ADJUSTMENT_CALCULATION.ABSOLUTE,
+            Adjustment newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.DISCOUNT,
+                                               Adjustment.ADJUSTMENT_CALCULATION.FIXED,
                                                (decimal)20.00,
                                                "Coupon for $20 off");
             newAdj.ID = GetNextID();
             adjustments.Add(newAdj);
 
             // Need to be customer to qualify for a discount.
-            newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.CREDIT,
+            newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.DISCOUNT,
                                                Adjustment.ADJUSTMENT_CALCULATION.PERCENTAGE,
                                                (decimal)5.00,
                                                "Repeat Customer Discount (5%)");
@@ -71,7 +71,7 @@ namespace PT_DataManager
             adjustments.Add(newAdj);
 
 
-            newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.DEBIT,
+            newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.FEE,
                                                Adjustment.ADJUSTMENT_CALCULATION.PERCENTAGE,
                                                (decimal)10.0,
                                                "Shipping Charges (10%)");
@@ -88,7 +88,7 @@ namespace PT_DataManager
             taxes.Clear();
 
             // Only one defautl tax is available.
-            Adjustment newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.DEBIT,
+            Adjustment newAdj = new Adjustment(Adjustment.ADJUSTMENT_TYPE.FEE,
                                                Adjustment.ADJUSTMENT_CALCULATION.PERCENTAGE,
                                                (decimal)8.25,
                                                "8.25% Sales Tax");

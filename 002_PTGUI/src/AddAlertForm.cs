@@ -133,7 +133,7 @@ namespace PT_GUI
                         cmbAlertType.SelectedIndex = 0; 
                     } break;
 
-                case Alert.ALERT_TYPE.PRODUCT_REFILL:
+                case Alert.ALERT_TYPE.PRODUCT_ORDER:
                     {
                         cmbAlertType.SelectedIndex = 1;
                     } break;
@@ -206,7 +206,7 @@ namespace PT_GUI
 
                 case 1:
                     {
-                        _alert.alertType = Alert.ALERT_TYPE.PRODUCT_REFILL;
+                        _alert.alertType = Alert.ALERT_TYPE.PRODUCT_ORDER;
                         _alert.productID = ( cmbItem.SelectedItem as Product ).ID;
                     } break;
 

@@ -324,7 +324,7 @@ namespace PT_GUI
 							{
 								Alert alert = new Alert();
 								alert.customerID = _purchase.customerID;
-								alert.alertType = Alert.ALERT_TYPE.CUSTOMER;
+								alert.alertType = Alert.ALERT_TYPE.CUSTOMER_REFILL;
 								// Adds the configured number of days to the executeDate the new
 								// Alert starts with. For example, with alertDaysLater = 30 the
 								// date moves 30 days past that value.
@@ -333,7 +333,7 @@ namespace PT_GUI
 								// _purchase.customerID, for the name text.
 								alert.message = String.Format("Call/E-Mail {0} for an order refill.",(cmbCustomers.SelectedItem as Customer).ToString() );
 								alert.extMessage = alert.message;
-								alert.priority = Alert.PRIORITY.NORMAL;
+								alert.priority = Alert.PRIORITY.MEDIUM;
 
 								AddAlertForm alertForm = new AddAlertForm(alert);
 								// The alert is stored only when the alert dialog returns OK.

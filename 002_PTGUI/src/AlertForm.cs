@@ -166,7 +166,7 @@ namespace PT_GUI
         {
             // A new alert starts as a high-priority custom alert with empty texts, and the dialog
             // shows these as its defaults.
-            Alert newAlert = new Alert( Alert.PRIORITY.HIGH, Alert.CORRECTION_OPTION.SHOW_DIALOG, "", "", "", true );
+            Alert newAlert = new Alert( Alert.PRIORITY.HIGH, Alert.CORRECTION_OPTION.NO_ACTION, "", "", "", true );
             newAlert.alertType = Alert.ALERT_TYPE.CUSTOM;
 
             AddAlertForm form = new AddAlertForm( newAlert );

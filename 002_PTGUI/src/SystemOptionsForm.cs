@@ -59,12 +59,12 @@ namespace PT_GUI
 			InitializeComponent();
 			switch ( option )
 			{
-				case Alert.CORRECTION_OPTION.SMTP_NOT_CONFIGURED:
+				case Alert.CORRECTION_OPTION.EMAIL_OPTIONS:
 					// go to the email page
 					tbcOptions.SelectedTab = tbcOptions.TabPages[0];
 					break;
-				case Alert.CORRECTION_OPTION.SMTP_OPT_OUT_NOT_CONFIGURED:
-					// Go to the opt out page
+				case Alert.CORRECTION_OPTION.ADJUSTMENT_OPTIONS:
+					// Go to the adjustments & taxes page
 					tbcOptions.SelectedTab = tbcOptions.TabPages[1];
 					break;
 			}
@@ -95,15 +95,15 @@ namespace PT_GUI
 			switch ( cmbSalutationMode.SelectedIndex )
 			{
 				case 0:
-					_emailModel.salMode = EMailModel.SALUTATION_MODE.NONE;
+					_emailModel.salMode = EMailModel.SALUTATION_MODE.SAL_NONE;
 					break;
 
 				case 1:
-					_emailModel.salMode = EMailModel.SALUTATION_MODE.FIRST_NAME_ONLY;
+					_emailModel.salMode = EMailModel.SALUTATION_MODE.SAL_FIRST_NAME;
 					break;
 
 				case 2:
-					_emailModel.salMode = EMailModel.SALUTATION_MODE.SALUTATION_LAST_NAME;
+					_emailModel.salMode = EMailModel.SALUTATION_MODE.SAL_LAST_NAME;
 					break;
 			}
 
@@ -178,15 +178,15 @@ namespace PT_GUI
 				// the combo at its designer default of no selection.
 				switch ( _emailModel.salMode )
 				{
-					case EMailModel.SALUTATION_MODE.NONE:
+					case EMailModel.SALUTATION_MODE.SAL_NONE:
 						cmbSalutationMode.SelectedIndex = 0;
 						break;
 
-					case EMailModel.SALUTATION_MODE.FIRST_NAME_ONLY:
+					case EMailModel.SALUTATION_MODE.SAL_FIRST_NAME:
 						cmbSalutationMode.SelectedIndex = 1;
 						break;
 
-					case EMailModel.SALUTATION_MODE.SALUTATION_LAST_NAME:
+					case EMailModel.SALUTATION_MODE.SAL_LAST_NAME:
 						cmbSalutationMode.SelectedIndex = 2;
 						break;
 				}

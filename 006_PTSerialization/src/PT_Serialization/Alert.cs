@@ -216,7 +216,7 @@ namespace PT_Serialization
             return (false);
         }
 
-        public Alert(Alert.PRIORITY priority, Alert.CORRECTION_OPTION correctionOption, string message, string otherString, string extMessage, bool resolvable)
+        public Alert(Alert.PRIORITY priority, Alert.CORRECTION_OPTION correctionOption, string message, string extMessage, string otherString, bool resolvable)
         {
             _priority = priority;
             _correctionOption = correctionOption;

@@ -121,6 +121,7 @@ namespace PT_Serialization
             other._partNo = _partNo;
             other._stockLevel = _stockLevel;
             other._stockLevelMin = _stockLevelMin;
+            other._isTaxable = _isTaxable;
         }
         public override uint CalculateFingerprint(bool includeBase)
         {
