@@ -2,33 +2,41 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+
+using PT_Serialization;
 using PT_DataManager;
 using PT_Common;
-using PT_Serialization;
 
 namespace PT_Reports
 {
-    public class PurchaseReport1 : IReport
+    public class PurchaseReport1: IReport
     {
+        private List<Purchase> _itemList = new List<Purchase>();
         private const string _fileName = "PurchaseReport1.csv";
-        private const string _description = "This report gives a simple listing of purchases in the format expected by the Bluebird Outfitters.";
-        private const string _name = "Purchase Report (Bluebird)";
+        private const string _description = "This report lists the top level for all purchases that pass the data filters.  " + "\n\nThe format will be a Comma Separated Variable file (.csv) and Purchase Tracker will open it with the default application on your computer once the report is generated. " + "\n\nIf you have Excel on your computer, this should be the default application to view the report.";
 
-        List<Purchase> _itemList = new List<Purchase>();
+        private const string _name = "Purchase Report 1";
 
-        private const char Delim = ',';
+        private List<Product> _products;
+        private List<Customer> _customers;
+        private Dictionary<uint, Customer> _custDict = new Dictionary<uint, Customer>();
+        private Dictionary<uint, Product> _prodDict = new Dictionary<uint, Product>();
 
-        StringBuilder _sb = new StringBuilder();
+        private StringBuilder _sb = new StringBuilder();
 
-        public UInt32 GetRecordCount(DataFilter filter)
+        public uint GetRecordCount(DataFilter filter)
         {
-            FetchData(filter);
-            return (UInt32)_itemList.Count;
+            this.FetchData(filter);
+
+            return (uint)_itemList.Count;
         }
 
         public string type
         {
-            get { return "csv"; }
+            get
+            {
+                return "csv";
+            }
         }
 
         public override string ToString()
@@ -41,115 +49,98 @@ namespace PT_Reports
             try
             {
                 _itemList = DataManager.GetPurchaseList(filter);
+
+                _customers = DataManager.GetCustomerList();
+
+                _products = DataManager.GetProductList();
+
+                _custDict.Clear();
+                _prodDict.Clear();
+                
+                foreach (Customer cust in _customers)
+                {
+                    _custDict[cust.ID] = cust;
+                }
+
+                foreach (Product prod in _products)
+                {
+                    _prodDict[prod.ID] = prod;
+                }
+                
+                _itemList.Sort();
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                Common.DisplayException(e, "Create Report Data");
+                Common.DisplayException(ex, "Create Report Data");
             }
         }
 
-        // Description,Type,Parameter,Interpretation,Amount
         private void BuildLines()
         {
             _sb = new StringBuilder();
+            _sb.Append(string.Format(
+                "Date,Customer,Total, Total Pre-Tax Adjustments, Total Tax, Total Post-Tax Adjustments, Product, Quantity, Price, Subtotal\r\n"));
 
             try
             {
-                bool needsWriteHeader = true;
-
-                foreach (Purchase p in _itemList)
+                foreach (Purchase item in _itemList)
                 {
-                    List<Adjustment> adjustments = p.GetAdjustments();
+                    _sb.Append(string.Format(
+                    "{0},{1},{2},{3},{4},{5}\r\n",
+                    item.createDate.ToShortDateString(),
+                    _custDict[item.customerID].ToString(),
+                    Common.FormatDollarsFull(item.valueTotal),
+                    Common.FormatDollarsFull(item.valuePreTaxAdjustments),
+                    Common.FormatDollarsFull(item.valueTaxes),
+                    Common.FormatDollarsFull(item.valueAdjustments)));
 
-                    if (needsWriteHeader)
+                    foreach (LineItem lineItem in item.items)
                     {
-                        _sb.Append(String.Format("Date,Total,Base Price,Items,Pre-Tax Adjustments,Post-Tax Adjustments\r\n"));
-                    }
-                    _sb.Append(String.Format("{0},{1},{2},{3},{4},{5}\r\n",
-                        p.createDate.ToShortDateString(),
-                        Common.FormatDollarsFull(p.valueTotal),
-                        Common.FormatDollarsFull(p.GetBaseValue()),
-                        Common.FormatDollarsFull(p.valueProducts),
-                        Common.FormatDollarsFull(p.valuePreTaxAdjustments),
-                        Common.FormatDollarsFull(p.valueAdjustments)));
-                    needsWriteHeader = true;
 
-                    if (adjustments.Count > 0)
-                    {
-                        if (needsWriteHeader)
-                        {
-                            _sb.Append(String.Format("Description,Type,Parameter,Interpretation,Adjustment Amount\r\n"));
-                        }
-                        foreach (Adjustment a in adjustments)
-                        {
-                            _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, (a.value >= 0 ? "" : "-") + Common.FormatDollarsFull(Math.Abs(a.value))));
-                        }
-                        needsWriteHeader = false;
+                        _sb.Append(string.Format(
+                            "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}\r\n",
+                            "",
+                            "",
+                            "",
+                            "",
+                            "",
+                            "",
+                            _prodDict[lineItem.productID].name,
+                            lineItem.quantity,
+                            Common.FormatDollarsFull(lineItem.price),
+                            Common.FormatDollarsFull((lineItem.value))));
                     }
 
-                    if (p.taxes.Count > 0)
-                    {
-                        if (needsWriteHeader)
-                        {
-                            _sb.Append(String.Format("Description,Type,Parameter,Interpretation,Tax Amount\r\n"));
-                        }
-                        foreach (Adjustment a in p.taxes)
-                        {
-                            _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, (a.value>=0?"":"-") + Common.FormatDollarsFull(Math.Abs(a.value))));
-                        }
-                        needsWriteHeader = false;
-                    }
-
-                    foreach (LineItem item in p.items)
-                    {
-                        List<Adjustment> itemAdjs = item.GetAdjustments();
-
-                        if (itemAdjs.Count > 0)
-                        {
-                            if (needsWriteHeader)
-                            {
-                                _sb.Append(String.Format("Description,Type,Parameter,Interpretation,Item Amount\r\n"));
-                            }
-                            foreach (Adjustment adj in itemAdjs)
-                            {
-                                _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                    adj.description,
-                                    adj.typeText,
-                                    adj.parameterText,
-                                    adj.interpretation,
-                                    "$" + Common.FormatDollarsCommas(adj.value)));
-                            }
-                            needsWriteHeader = false;
-                        }
-                    }
-                    _sb.Append("\r\n");
-                    needsWriteHeader = true;
                 }
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                Common.DisplayException(e, "Create Report Lines");
+                Common.DisplayException(ex, "Create Report");
             }
+
         }
 
         public void CreateReport(DataFilter filter)
         {
-            FetchData(filter);
-            BuildLines();
+            this.FetchData(filter);
+            this.BuildLines();
             Common.WriteTextFile(_fileName, _sb.ToString());
             Common.ExecuteFile(_fileName);
         }
-
         public string description
         {
-            get { return _description; }
+            get
+            {
+                return _description;
+            }
         }
 
         public string name
         {
-            get { return _name; }
+            get
+            {
+                return _name;
+            }
         }
     }
 }

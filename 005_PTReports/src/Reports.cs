@@ -24,6 +24,7 @@ namespace PT_Reports
             RegisterReport(new BaseTaxItemReport());
             RegisterReport(new StockTransactionReport());
             RegisterReport(new PurchaseReport1());
+            RegisterReport(new BluebirdPurchaseReport());
             RegisterReport(new PurchaseReport2());
             RegisterReport(new SalesReport());
         }

@@ -88,7 +88,7 @@ namespace PT_Reports
         }
 
         string[] _monthNames = { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
-        string[] _longMonthNames = { "January", "February", "March", "Apris", "May", "June", "July", "August", "September", "October", "November", "December" };
+        string[] _longMonthNames = { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
         private string GetDateString(DataFilter filter)
         {
             string str = "";

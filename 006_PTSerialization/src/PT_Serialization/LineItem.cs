@@ -99,6 +99,10 @@ namespace PT_Serialization
             get { return _adjustments; }
             set { _adjustments = value; }
         }
+        public List<Adjustment> GetAdjustments()
+        {
+            return _adjustments;
+        }
         public bool UsesID(uint searchID)
         {
             if (_ID == searchID)

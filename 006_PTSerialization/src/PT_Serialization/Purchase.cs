@@ -131,6 +131,22 @@ namespace PT_Serialization
             set { _createDate = value; }
         }
         #endregion 
+        public List<Adjustment> GetAdjustments()
+        {
+            return _adjustments;
+        }
+
+        /// <summary>
+        /// The value of the line items before their adjustments: price times quantity.
+        /// </summary>
+        public decimal GetBaseValue()
+        {
+            decimal baseValue = 0;
+            foreach (LineItem item in _items)
+                baseValue += item.price * item.quantity;
+            return baseValue;
+        }
+
         public void CalculateValue()
         {
             ResetValue();
