@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System. Windows.Forms;
 using PT_Common;
-using PT_Data;
 using PT_DataManager;
 using PT_Serialization;
 using PT_Reports;

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using PT_Serialization;
-using PT_Data;
 using PT_Logic;
 using PT_DataManager;
 

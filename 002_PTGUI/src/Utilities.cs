@@ -8,7 +8,6 @@
  */
 namespace PT_GUI
 {
-  using PT_Data;
   using System;
   using System.Collections.Generic;
   using System.Windows.Forms;
