@@ -85,6 +85,18 @@ namespace PT_Tests
             });
         }
 
+        /// <summary>
+        /// Types the file's full path into the next file dialog and presses Open or Save.
+        /// </summary>
+        public static void AnswerFileDialog(string file)
+        {
+            WhenShown(form => form.GetType().Name == "DialogForm", form =>
+            {
+                form.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = System.IO.Path.GetFullPath(file);
+                form.Controls.OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
         static void WhenShown(Func<Form, bool> match, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 50 };

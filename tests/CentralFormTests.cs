@@ -1,0 +1,96 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PT_DataManager;
+using PT_GUI;
+using PT_Plugins;
+using PT_Reports;
+using PT_Serialization;
+using Xunit;
+
+namespace PT_Tests
+{
+    public class CentralFormTests : DataTestBase
+    {
+        /// <summary>
+        /// The rest of Program.Main's start-up; the reports are registered once per run.
+        /// </summary>
+        public static CentralForm Start()
+        {
+            if (Reports.reports.Count == 0)
+            {
+                Reports.Initialize();
+            }
+            PluginManager.Initialize(DataManager.VERSION_DATAMANAGER);
+            PluginManager.Install();
+            PluginManager.Load();
+            PluginManager.LicenseCheck();
+            CentralForm form = new CentralForm();
+            form.Show();
+            return form;
+        }
+
+        public static string[] Items(Form form)
+        {
+            return Gui.Find<ListView>(form, "lstActionItems").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+        }
+
+        public static ToolStripMenuItem Menu(Form form, string top, string item)
+        {
+            ToolStripMenuItem menu = ((Form)form).MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == top);
+            return menu.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == item);
+        }
+
+        [Fact]
+        public void ANewFolderListsTheMissingCustomersProductsAndLicence()
+        {
+            CentralForm form = Start();
+            Assert.Equal("Purchase Tracker Central", form.Text);
+            Assert.Equal(new[] { "There are no customers defined.", "There are no products defined.", "Demo Version - No License Installed" }, Items(form));
+            form.Close();
+        }
+
+        [Fact]
+        public void AnEMailItemOpensTheOptionsOnTheEMailTab()
+        {
+            CentralForm form = Start();
+            Configuration.data.emailModel.useSmtpServer = true;
+            Configuration.Store();
+            int index = Items(form).ToList().IndexOf("An SMTP Server Address is needed for the E-Mailer to work properly.");
+            string tab = null;
+            Gui.WhenShown<SystemOptionsForm>(options =>
+            {
+                tab = Gui.Find<TabControl>(options, "tbcOptions").SelectedTab.Text;
+                options.Close();
+            });
+            Gui.DoubleClick(form, "lstActionItems", index);
+            Assert.Equal("E-Mail Options", tab);
+            form.Close();
+        }
+
+        [Fact]
+        public void AReportRunFromTheMenuWritesItsFile()
+        {
+            DataManager.AddPurchase(NewPurchase(DataManager.AddCustomer(NewCustomer("Ann", "Lee")), AddProduct("Soap", 1m, 5)));
+            CentralForm form = Start();
+            Menu(form, "Reports", "Customer Report").PerformClick();
+            Assert.Equal("Ann,Lee,,,,,,Ann@example.com,True", File.ReadAllLines("CustomerReport.csv")[1]);
+            form.Close();
+        }
+
+        [Fact]
+        public void RestoringABackupFromTheMenuRefillsTheList()
+        {
+            uint customer = DataManager.AddCustomer(NewCustomer("Ann", "Lee"));
+            DataManager.CreateBackup("saved.pba");
+            DataManager.RemoveCustomer(customer);
+            CentralForm form = Start();
+            Assert.Contains("There are no customers defined.", Items(form));
+
+            Gui.AnswerFileDialog("saved.pba");
+            Menu(form, "Utilities", "Restore From Backup").PerformClick();
+            Assert.DoesNotContain("There are no customers defined.", Items(form));
+            form.Close();
+        }
+    }
+}
