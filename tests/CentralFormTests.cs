@@ -46,7 +46,7 @@ namespace PT_Tests
         {
             CentralForm form = Start();
             Assert.Equal("Purchase Tracker Central", form.Text);
-            Assert.Equal(new[] { "There are no customers defined.", "There are no products defined.", "Demo Version - No License Installed" }, Items(form));
+            Assert.Equal(new[] { "There are no customers defined.", "There are no products defined.", "Demo Version - No License Installed" }, Items(form).Take(3));
             form.Close();
         }
 

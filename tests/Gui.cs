@@ -74,10 +74,14 @@ namespace PT_Tests
         /// <summary>
         /// Presses the button with the given text on the next message box.
         /// </summary>
-        public static void AnswerMessageBox(string buttonText)
+        public static void AnswerMessageBox(string buttonText, Action<string> title = null)
         {
             WhenShown(form => form.GetType().Name == "MessageBoxForm", form =>
             {
+                if (title != null)
+                {
+                    title(form.Text);
+                }
                 foreach (Button button in form.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == buttonText))
                 {
                     button.PerformClick();
