@@ -13,27 +13,28 @@ namespace PT_Common
 
     public static class Common
     {
-        private static uint[] _crcTable;
+        private static readonly uint[] _crcTable = CreateCrcTable();
+
+        private static uint[] CreateCrcTable()
+        {
+            uint[] table = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                uint c = n;
+                for (int k = 0; k < 8; k++)
+                {
+                    c = ((c & 1) != 0) ? (0xEDB88320 ^ (c >> 1)) : (c >> 1);
+                }
+                table[n] = c;
+            }
+            return table;
+        }
 
         /// <summary>
         /// The standard CRC-32 over the first length bytes of data, continued from crc.
         /// </summary>
         public static uint CRC32(byte[] data, int length, uint crc)
         {
-            if (_crcTable == null)
-            {
-                uint[] table = new uint[256];
-                for (uint n = 0; n < 256; n++)
-                {
-                    uint c = n;
-                    for (int k = 0; k < 8; k++)
-                    {
-                        c = ((c & 1) != 0) ? (0xEDB88320 ^ (c >> 1)) : (c >> 1);
-                    }
-                    table[n] = c;
-                }
-                _crcTable = table;
-            }
             crc = ~crc;
             for (int i = 0; i < length; i++)
             {

@@ -147,8 +147,15 @@ namespace Microsoft.Office.Interop.Excel
 
         public object this[object row, object column]
         {
-            get { return new Range(_sheet, _row1 + Convert.ToInt32(row) - 1, _column1 + Convert.ToInt32(column) - 1, _row1 + Convert.ToInt32(row) - 1, _column1 + Convert.ToInt32(column) - 1); }
-            set { _sheet.cells[Tuple.Create(_row1 + Convert.ToInt32(row) - 1, _column1 + Convert.ToInt32(column) - 1)] = value; }
+            get { return Cell(row, column); }
+            set { Cell(row, column).Value2 = value; }
+        }
+
+        // The one cell at row and column counted from this range's first cell.
+        private Range Cell(object row, object column)
+        {
+            int r = _row1 + Convert.ToInt32(row) - 1, c = _column1 + Convert.ToInt32(column) - 1;
+            return new Range(_sheet, r, c, r, c);
         }
 
         public Range Cells { get { return this; } }
