@@ -69,6 +69,26 @@ namespace PT_Tests
         }
 
         [Fact]
+        public void ALowStockItemIsResolvedInItsProductsEditWindow()
+        {
+            uint soap = DataManager.AddProduct(new Product { name = "Soap", stockLevelMin = 5 }, 2);
+            CentralForm form = Start();
+            int index = Items(form).ToList().IndexOf("Stock Levels for 'Soap' are low.");
+            string name = null;
+            Gui.WhenShown<AddProductForm>(dialog =>
+            {
+                name = Gui.Find<TextBox>(dialog, "txtName").Text;
+                Gui.Find<TextBox>(dialog, "txtStockQuantity").Text = "10";
+                Gui.Click(dialog, "btnOK");
+            });
+            Gui.DoubleClick(form, "lstActionItems", index);
+            Assert.Equal("Soap", name);
+            Assert.Equal(12, DataManager.GetProduct(soap).stockLevel);
+            Assert.DoesNotContain("Stock Levels for 'Soap' are low.", Items(form));
+            form.Close();
+        }
+
+        [Fact]
         public void AReportRunFromTheMenuWritesItsFile()
         {
             DataManager.AddPurchase(NewPurchase(DataManager.AddCustomer(NewCustomer("Ann", "Lee")), AddProduct("Soap", 1m, 5)));

@@ -72,15 +72,16 @@ namespace PT_Tests
         }
 
         /// <summary>
-        /// Presses the button with the given text on the next message box.
+        /// Presses the button with the given text on the next message box that has it, and hands
+        /// on the box's title and text.
         /// </summary>
-        public static void AnswerMessageBox(string buttonText, Action<string> title = null)
+        public static void AnswerMessageBox(string buttonText, Action<string> seen = null)
         {
-            WhenShown(form => form.GetType().Name == "MessageBoxForm", form =>
+            WhenShown(form => form.GetType().Name == "MessageBoxForm" && form.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == buttonText), form =>
             {
-                if (title != null)
+                if (seen != null)
                 {
-                    title(form.Text);
+                    seen(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                 }
                 foreach (Button button in form.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == buttonText))
                 {

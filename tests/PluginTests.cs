@@ -24,10 +24,10 @@ namespace PT_Tests
 
             DataManager.AddPurchase(NewPurchase(DataManager.AddCustomer(NewCustomer("Ann", "Lee")), AddProduct("Soap", 1m, 5)));
             Assert.Contains("Sample Plug-In: 1 purchases added.", CentralFormTests.Items(form));
-            string title = null;
-            Gui.AnswerMessageBox("OK", text => title = text);
+            string shown = null;
+            Gui.AnswerMessageBox("OK", text => shown = text);
             CentralFormTests.Menu(form, "Plug-Ins", "Sample").PerformClick();
-            Assert.Equal("Sample", title);
+            Assert.Equal("Sample: 1 purchases have been added.", shown);
             form.Close();
 
             PluginManager.Store();

@@ -366,10 +366,10 @@ namespace PT_DataManager {
                     _actionItems.Add(new Alert(
                         Alert.PRIORITY.HIGH,
                         Alert.CORRECTION_OPTION.EDIT_PRODUCT_WINDOW,
-                        prod.ID,
+                        0,
                         string.Format("Stock Levels for '{0}' are low.", prod.name),
                         "The current number of units for the product are below the minimum  level set for the product.  You need to add more inventory for this item.",
-                        true));
+                        true) { productID = prod.ID });
                 }
             }
 

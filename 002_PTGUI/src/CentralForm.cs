@@ -25,6 +25,8 @@ namespace PT_GUI
         private ToolStripMenuItem purchasesToolStripMenuItem;
         private ToolStripMenuItem addPurchaseToolStripMenuItem;
         private ToolStripMenuItem viewPurchasesToolStripMenuItem;
+        private ToolStripMenuItem customersToolStripMenuItem;
+        private ToolStripMenuItem productsToolStripMenuItem;
         private ToolStripMenuItem alertsToolStripMenuItem;
         private ToolStripMenuItem systemOptionsToolStripMenuItem;
         private ToolStripMenuItem reportsToolStripMenuItem;
@@ -139,6 +141,18 @@ namespace PT_GUI
                     case Alert.CORRECTION_OPTION.ADJUSTMENT_OPTIONS:
                         new SystemOptionsForm( alert.correctionOption ).ShowDialog();
                         break;
+                    case Alert.CORRECTION_OPTION.CUSTOMERS_WINDOW:
+                        ShowDialog( new CustomerForm() );
+                        break;
+                    case Alert.CORRECTION_OPTION.PRODUCTS_WINDOW:
+                        ShowDialog( new ProductForm() );
+                        break;
+                    case Alert.CORRECTION_OPTION.EDIT_CUSTOMER_WINDOW:
+                        CustomerForm.Edit( DataManager.GetCustomer( alert.customerID ) );
+                        break;
+                    case Alert.CORRECTION_OPTION.EDIT_PRODUCT_WINDOW:
+                        ProductForm.Edit( DataManager.GetProduct( alert.productID ) );
+                        break;
                     case Alert.CORRECTION_OPTION.PURCHASE_WINDOW:
                         new PurchaseForm().ShowDialog();
                         break;
@@ -150,6 +164,17 @@ namespace PT_GUI
                         break;
                 }
             } );
+        }
+
+        /// <summary>
+        /// Shows a window and disposes it here, not in the finalizer.
+        /// </summary>
+        private static void ShowDialog( Form form )
+        {
+            using ( form )
+            {
+                form.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -215,7 +240,7 @@ namespace PT_GUI
             string str = "";
             str += "This is the central page of Purchase Tracker.\n";
             str += "\n";
-            str += "The menu opens the windows for adding and viewing purchases, for alerts and for the system options, ";
+            str += "The menu opens the windows for adding and viewing purchases, for customers, products and alerts and for the system options, ";
             str += "runs the reports on the purchases chosen in \"View Purchases\", starts the plug-ins, and offers the ";
             str += "utilities: backups, restoring a backup, importing version 1 data, installing a license and forcing a ";
             str += "stock reconciliation.\n";
@@ -232,6 +257,8 @@ namespace PT_GUI
             this.purchasesToolStripMenuItem = new ToolStripMenuItem( "Purchases" );
             this.addPurchaseToolStripMenuItem = new ToolStripMenuItem( "Add Purchase" );
             this.viewPurchasesToolStripMenuItem = new ToolStripMenuItem( "View Purchases" );
+            this.customersToolStripMenuItem = new ToolStripMenuItem( "Customers" );
+            this.productsToolStripMenuItem = new ToolStripMenuItem( "Products" );
             this.alertsToolStripMenuItem = new ToolStripMenuItem( "Alerts" );
             this.systemOptionsToolStripMenuItem = new ToolStripMenuItem( "System Options" );
             this.reportsToolStripMenuItem = new ToolStripMenuItem( "Reports" );
@@ -252,6 +279,8 @@ namespace PT_GUI
             this.menuStrip1.Font = new Font( "Arial", 11.25F );
             this.menuStrip1.Items.AddRange( new ToolStripItem[] {
             this.purchasesToolStripMenuItem,
+            this.customersToolStripMenuItem,
+            this.productsToolStripMenuItem,
             this.alertsToolStripMenuItem,
             this.systemOptionsToolStripMenuItem,
             this.reportsToolStripMenuItem,
@@ -265,6 +294,8 @@ namespace PT_GUI
             this.viewPurchasesToolStripMenuItem} );
             this.addPurchaseToolStripMenuItem.Click += delegate { Run( "Add Purchase", delegate { new AddPurchaseForm().ShowDialog(); } ); };
             this.viewPurchasesToolStripMenuItem.Click += delegate { Run( "View Purchases", delegate { new PurchaseForm().ShowDialog(); } ); };
+            this.customersToolStripMenuItem.Click += delegate { Run( "Customers", delegate { ShowDialog( new CustomerForm() ); } ); };
+            this.productsToolStripMenuItem.Click += delegate { Run( "Products", delegate { ShowDialog( new ProductForm() ); } ); };
             this.alertsToolStripMenuItem.Click += delegate { Run( "Alerts", delegate { new AlertForm().ShowDialog(); } ); };
             this.systemOptionsToolStripMenuItem.Click += delegate { Run( "System Options", delegate { new SystemOptionsForm().ShowDialog(); } ); };
             this.utilitiesToolStripMenuItem.DropDownItems.AddRange( new ToolStripItem[] {

@@ -10,6 +10,7 @@ namespace PT_GUI
 {
   using System;
   using System.Collections.Generic;
+  using System.Drawing;
   using System.Windows.Forms;
   using PT_Reports;
   using PT_Serialization;
@@ -211,6 +212,20 @@ namespace PT_GUI
         //This selects the first item of the list box
         combo.SelectedIndex = 0;
       }
+    }
+
+    /// <summary>
+    /// Places a labelled field of an edit form at x, y, names it and moves y below it
+    /// </summary>
+    public static void AddField(Control parent, string label, Control field, string name, int x, ref int y)
+    {
+      parent.Controls.Add(new Label { AutoSize = true, Location = new Point(x - 3, y), Text = label });
+      field.Location = new Point(x, y + 20);
+      field.Name = name;
+      field.Size = new Size(232, 25);
+      field.TabIndex = parent.Controls.Count;
+      parent.Controls.Add(field);
+      y += 53;
     }
 
   }
