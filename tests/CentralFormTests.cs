@@ -89,6 +89,40 @@ namespace PT_Tests
         }
 
         [Fact]
+        public void TurningSmtpOnInSystemOptionsListsTheCustomersEMailItems()
+        {
+            DataManager.AddCustomer(new Customer { firstName = "Ann", lastName = "Lee", email = "bad" });
+            CentralForm form = Start();
+            Assert.DoesNotContain("Invalid email address for Ann Lee", Items(form));
+            Gui.WhenShown<SystemOptionsForm>(options =>
+            {
+                Gui.WhenShown<InfoForm>(warning => Gui.Click(warning, "btnOK"));
+                Gui.Find<CheckBox>(options, "chkEnableEmail").Checked = true;
+                Gui.Click(options, "btnOK");
+            });
+            form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "System Options").PerformClick();
+            Assert.Contains("Invalid email address for Ann Lee", Items(form));
+            form.Close();
+        }
+
+        [Fact]
+        public void APurchaseWithoutACustomerIsMendedInItsEditWindow()
+        {
+            uint ann = DataManager.AddCustomer(NewCustomer("Ann", "Lee"));
+            uint id = DataManager.AddPurchase(NewPurchase(0, AddProduct("Soap", 1m, 5)));
+            CentralForm form = Start();
+            Gui.WhenShown<AddPurchaseForm>(dialog =>
+            {
+                Gui.Pick(dialog, "cmbCustomers", "Ann Lee");
+                Gui.Click(dialog, "btnSaveChanges");
+            });
+            Gui.DoubleClick(form, "lstActionItems", Items(form).ToList().IndexOf("Purchase has invalid customer data."));
+            Assert.Equal(ann, DataManager.GetPurchase(id).customerID);
+            Assert.DoesNotContain("Purchase has invalid customer data.", Items(form));
+            form.Close();
+        }
+
+        [Fact]
         public void AReportRunFromTheMenuWritesItsFile()
         {
             DataManager.AddPurchase(NewPurchase(DataManager.AddCustomer(NewCustomer("Ann", "Lee")), AddProduct("Soap", 1m, 5)));

@@ -323,9 +323,11 @@ namespace PT_Tests
         }
 
         [Fact]
-        public void ImportFromVersion1FailsWithoutItsFiles()
+        public void ImportFromVersion1FailsWithoutItsFilesAndKeepsTheSettings()
         {
+            Configuration.data.emailModel.smtpServer = "mail.test";
             Assert.False(DataManager.ImportFromVersion1());
+            Assert.Equal("mail.test", Configuration.data.emailModel.smtpServer);
         }
 
         [Fact]

@@ -99,10 +99,9 @@ namespace PT_DataManager {
 
         }
         public static bool ImportFromVersion1() {
-            Configuration.data = new LocalData();
-
             // Step 1: Load Old Data:
             if (!PT_V1Data.Configuration.Load()) { return false; }
+            Configuration.data = new LocalData();
             
             // Step 2: Initialize new version
             _database = new Database();            

@@ -101,6 +101,8 @@ namespace PT_GUI
             List<Alert> items = new List<Alert>();
             try
             {
+                // DataManager builds its list only when its own data changes; settings change it too.
+                DataManager.CreateActionItems();
                 items.AddRange( DataManager.GetActionItemList() );
                 items.AddRange( Configuration.GetActionItemList() );
                 foreach ( IPTPlugin plugin in PluginManager.plugins )
@@ -154,7 +156,14 @@ namespace PT_GUI
                         ProductForm.Edit( DataManager.GetProduct( alert.productID ) );
                         break;
                     case Alert.CORRECTION_OPTION.PURCHASE_WINDOW:
-                        new PurchaseForm().ShowDialog();
+                        Purchase purchase = new Purchase( DataManager.GetPurchase( alert.purchaseID ) );
+                        using ( AddPurchaseForm form = new AddPurchaseForm( purchase ) )
+                        {
+                            if ( form.ShowDialog() == DialogResult.OK )
+                            {
+                                DataManager.UpdatePurchase( purchase );
+                            }
+                        }
                         break;
                     case Alert.CORRECTION_OPTION.RECONCILE_STOCK:
                         DataManager.ReconcileStockTransactions();
@@ -178,14 +187,17 @@ namespace PT_GUI
         }
 
         /// <summary>
-        /// Opens in the working folder, where the backups are kept.
+        /// Opens in the working folder, where the backups are kept, and disposes the dialog.
         /// </summary>
         private static string AskForFile( FileDialog dialog, string fileName )
         {
             dialog.InitialDirectory = Environment.CurrentDirectory;
             dialog.FileName = fileName;
             dialog.Filter = "All Files (*.*)|*.*";
-            return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            using ( dialog )
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
         }
 
         private void createBackupToolStripMenuItem_Click( object sender, EventArgs e )

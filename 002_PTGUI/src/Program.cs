@@ -1,7 +1,7 @@
 /*
  * Starts the program in the working folder, which holds the data files and the plug-ins: loads
  * the settings and data, registers the reports, loads the plug-ins, runs the central window and,
- * when it closes, stores the plug-ins' data, backs up and stores the database.
+ * when it closes, stores the plug-ins' data and the settings, backs up and stores the database.
  */
 using System;
 using System.Windows.Forms;
@@ -33,6 +33,7 @@ namespace PT_GUI
             Application.Run( new CentralForm() );
 
             PluginManager.Store();
+            Configuration.Store();
             DataManager.Shutdown();
         }
     }
