@@ -58,13 +58,16 @@ namespace PT_Tests
             Configuration.Store();
             int index = Items(form).ToList().IndexOf("An SMTP Server Address is needed for the E-Mailer to work properly.");
             string tab = null;
+            Form shown = null;
             Gui.WhenShown<SystemOptionsForm>(options =>
             {
                 tab = Gui.Find<TabControl>(options, "tbcOptions").SelectedTab.Text;
                 options.Close();
+                shown = options;
             });
             Gui.DoubleClick(form, "lstActionItems", index);
             Assert.Equal("E-Mail Options", tab);
+            Assert.True(shown.IsDisposed);
             form.Close();
         }
 

@@ -66,17 +66,22 @@ namespace PT_Tests
         {
             PurchaseForm form = new PurchaseForm();
             form.Show();
+            Form[] dialogs = new Form[2];
             Gui.WhenShown<AddPurchaseForm>(dialog =>
             {
                 Gui.WhenShown<LineItemForm>(line =>
                 {
                     Gui.Find<TextBox>(line, "txtQuantity").Text = "5";
                     Gui.Click(line, "btnOK");
+                    dialogs[1] = line;
                 });
                 Gui.DoubleClick(dialog, "lstPurchaseProducts", 0);
                 Gui.Click(dialog, "btnSaveChanges");
+                dialogs[0] = dialog;
             });
             Gui.DoubleClick(form, "lstPurchases", 1);
+            // Left to the finalizer, a closed dialog brings Mono down.
+            Assert.All(dialogs, dialog => Assert.True(dialog.IsDisposed));
             Assert.Equal("$50.00", Column(form, "lstPurchases", 2)[1]);
             Assert.Equal(10 - 5 - 2, DataManager.GetProduct(_soap).stockLevel);
 
@@ -95,12 +100,15 @@ namespace PT_Tests
         {
             AlertForm form = new AlertForm();
             form.Show();
+            Form shown = null;
             Gui.WhenShown<AddAlertForm>(dialog =>
             {
                 Gui.Find<TextBox>(dialog, "txtMessage").Text = "Order soap";
                 Gui.Click(dialog, "btnOK");
+                shown = dialog;
             });
             Gui.Click(form, "btnAdd");
+            Assert.True(shown.IsDisposed);
             Alert added = DataManager.GetAlerts().Single();
             Assert.Equal("Order soap", added.extMessage);
             Assert.Equal(Alert.ALERT_TYPE.CUSTOM, added.alertType);

@@ -275,6 +275,7 @@ namespace PT_GUI
 
 			InfoForm form = new InfoForm("Purchase Form",message);
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		/// <summary>
@@ -341,6 +342,7 @@ namespace PT_GUI
 								{
 									DataManager.AddAlert(alert);
 								}
+								alertForm.Dispose();
 							}
 						}
 					}
@@ -582,6 +584,7 @@ namespace PT_GUI
 					adjustmentCopy.CopyTo(adjustment);
 					UpdateDisplay();
 				}
+				adjForm.Dispose();
 			}
 		}
 
@@ -636,6 +639,7 @@ namespace PT_GUI
 					taxItemCopy.CopyTo( taxItem );
 					UpdateDisplay();
 				}
+				adjForm.Dispose();
 			}
 		}
 
@@ -655,6 +659,7 @@ namespace PT_GUI
 					copyItem.CopyTo( item );
 					UpdateDisplay();
 				}
+				itemForm.Dispose();
 			}
 		}
 
@@ -811,6 +816,7 @@ namespace PT_GUI
 						copyAdj.CopyTo( eAdj );
 						UpdateDisplay();
 					}
+					addAdj.Dispose();
 				}
 			}
 		}

@@ -184,6 +184,7 @@ namespace PT_GUI
                     Common.DisplayException( ex, "Add Alert" );
                 }
             }
+            form.Dispose();
         }
 
         private void lstAlerts_KeyUp( object sender, KeyEventArgs e )
@@ -225,6 +226,7 @@ namespace PT_GUI
                            Common.DisplayException( ex, "Update Alert" );
                         }
                     }
+                    form.Dispose();
                 }
             }
         }
@@ -303,6 +305,7 @@ namespace PT_GUI
 
             InfoForm infoForm = new InfoForm("Alerts", str);
             infoForm.ShowDialog();
+            infoForm.Dispose();
         }
 
         private void btnEdit_Click( object sender, EventArgs e )

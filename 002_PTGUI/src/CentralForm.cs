@@ -141,7 +141,7 @@ namespace PT_GUI
                 {
                     case Alert.CORRECTION_OPTION.EMAIL_OPTIONS:
                     case Alert.CORRECTION_OPTION.ADJUSTMENT_OPTIONS:
-                        new SystemOptionsForm( alert.correctionOption ).ShowDialog();
+                        ShowDialog( new SystemOptionsForm( alert.correctionOption ) );
                         break;
                     case Alert.CORRECTION_OPTION.CUSTOMERS_WINDOW:
                         ShowDialog( new CustomerForm() );
@@ -169,7 +169,7 @@ namespace PT_GUI
                         DataManager.ReconcileStockTransactions();
                         break;
                     default:
-                        new InfoForm( alert.message, alert.message + "\n\n" + alert.extMessage ).ShowDialog();
+                        ShowDialog( new InfoForm( alert.message, alert.message + "\n\n" + alert.extMessage ) );
                         break;
                 }
             } );
@@ -260,7 +260,7 @@ namespace PT_GUI
             str += "The \"Items Which Require Attention\" section lists the action items and the alerts that are due, ";
             str += "highest priority first.  Double-Clicking on an item takes you to the place where it can be resolved.";
 
-            new InfoForm( "Purchase Tracker Central", str ).ShowDialog();
+            ShowDialog( new InfoForm( "Purchase Tracker Central", str ) );
         }
 
         private void InitializeComponent()
@@ -304,12 +304,12 @@ namespace PT_GUI
             this.purchasesToolStripMenuItem.DropDownItems.AddRange( new ToolStripItem[] {
             this.addPurchaseToolStripMenuItem,
             this.viewPurchasesToolStripMenuItem} );
-            this.addPurchaseToolStripMenuItem.Click += delegate { Run( "Add Purchase", delegate { new AddPurchaseForm().ShowDialog(); } ); };
-            this.viewPurchasesToolStripMenuItem.Click += delegate { Run( "View Purchases", delegate { new PurchaseForm().ShowDialog(); } ); };
+            this.addPurchaseToolStripMenuItem.Click += delegate { Run( "Add Purchase", delegate { ShowDialog( new AddPurchaseForm() ); } ); };
+            this.viewPurchasesToolStripMenuItem.Click += delegate { Run( "View Purchases", delegate { ShowDialog( new PurchaseForm() ); } ); };
             this.customersToolStripMenuItem.Click += delegate { Run( "Customers", delegate { ShowDialog( new CustomerForm() ); } ); };
             this.productsToolStripMenuItem.Click += delegate { Run( "Products", delegate { ShowDialog( new ProductForm() ); } ); };
-            this.alertsToolStripMenuItem.Click += delegate { Run( "Alerts", delegate { new AlertForm().ShowDialog(); } ); };
-            this.systemOptionsToolStripMenuItem.Click += delegate { Run( "System Options", delegate { new SystemOptionsForm().ShowDialog(); } ); };
+            this.alertsToolStripMenuItem.Click += delegate { Run( "Alerts", delegate { ShowDialog( new AlertForm() ); } ); };
+            this.systemOptionsToolStripMenuItem.Click += delegate { Run( "System Options", delegate { ShowDialog( new SystemOptionsForm() ); } ); };
             this.utilitiesToolStripMenuItem.DropDownItems.AddRange( new ToolStripItem[] {
             this.createBackupToolStripMenuItem,
             this.restoreFromBackupToolStripMenuItem,

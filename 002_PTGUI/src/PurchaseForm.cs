@@ -166,6 +166,7 @@ namespace PT_GUI
 
             InfoForm dlg = new InfoForm("View Purchases", helpText);
             dlg.ShowDialog();
+            dlg.Dispose();
         }
         #endregion Help
 
@@ -614,6 +615,7 @@ namespace PT_GUI
                         Common.DisplayException(Ex, "Update Purchase");
                     }
                 }
+                dlg.Dispose();
             }
         }
         #endregion ListView Handlers

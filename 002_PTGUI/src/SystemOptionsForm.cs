@@ -291,6 +291,7 @@ namespace PT_GUI
 
 				InfoForm form = new InfoForm( "Automatic Mailing", txt );
 				form.ShowDialog();
+				form.Dispose();
 			}
 			EnableEmailControls( chkEnableEmail.Checked );
 		}
@@ -366,6 +367,7 @@ namespace PT_GUI
 
 			InfoForm form = new InfoForm( "System Options", txt );
 			form.ShowDialog();
+			form.Dispose();
 		}
 		#endregion
 
