@@ -88,12 +88,12 @@ namespace PT_GUI
             this.chkReceiveEMail.AutoSize = true;
             this.chkReceiveEMail.Location = new Point( 260, y + 20 );
             this.chkReceiveEMail.Name = "chkReceiveEMail";
-            this.chkReceiveEMail.TabIndex = 10;
+            this.chkReceiveEMail.TabIndex = 18;
             this.chkReceiveEMail.Text = "Receive E-Mail";
             this.btnOK.Location = new Point( 12, 280 );
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size( 480, 37 );
-            this.btnOK.TabIndex = 11;
+            this.btnOK.TabIndex = 19;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler( this.btnOK_Click );

@@ -90,7 +90,7 @@ namespace PT_GUI
             this.chkTaxable.AutoSize = true;
             this.chkTaxable.Location = new Point( 12, y + 20 );
             this.chkTaxable.Name = "chkTaxable";
-            this.chkTaxable.TabIndex = 5;
+            this.chkTaxable.TabIndex = 8;
             this.chkTaxable.Text = "Taxable";
             y = 9;
             Utilities.AddField( this, "Minimum Stock Level", this.txtStockLevelMin, "txtStockLevelMin", 260, ref y );
@@ -105,7 +105,7 @@ namespace PT_GUI
             this.btnOK.Location = new Point( 12, 280 );
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size( 480, 37 );
-            this.btnOK.TabIndex = 11;
+            this.btnOK.TabIndex = 14;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler( this.btnOK_Click );
