@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PT_DataManager;
@@ -84,6 +85,30 @@ namespace PT_Tests
             Gui.DoubleClick(form, "lstTaxItems", 0);
             Assert.Equal("$5.40", Total(form, "txtTaxTotal"));
             Assert.Equal("$40.40", Total(form, "txtTotal"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ClearPurchaseThrowsTheLinesAwayOnlyWhenConfirmed()
+        {
+            AddPurchaseForm form = new AddPurchaseForm();
+            form.Show();
+            Gui.Pick(form, "cmbCustomers", "Ann Lee");
+            Gui.Pick(form, "cmbProducts", "Soap");
+            Gui.Find<TextBox>(form, "txtQuantity").Text = "1";
+            Gui.Click(form, "btnAddToPurchase");
+            ListView lines = Gui.Find<ListView>(form, "lstPurchaseProducts");
+
+            List<string> asked = new List<string>();
+            Gui.AnswerMessageBox("No", asked.Add);
+            Gui.Click(form, "btnClear");
+            Assert.Single(lines.Items);
+
+            Gui.AnswerMessageBox("Yes", question => { asked.Add(question); Gui.AnswerMessageBox("Yes", asked.Add); });
+            Gui.Click(form, "btnClear");
+            Assert.Equal(new[] { "Clear Purchase Data", "Clear Purchase Data", "Set Purchase Defaults" }, asked.Select(q => q.Split(':')[0]));
+            Assert.Empty(lines.Items);
+            Assert.Equal("$0.00", Total(form, "txtTotal"));
             form.Close();
         }
 

@@ -496,12 +496,15 @@ namespace PT_GUI
 		}
 
 		/// <summary>
-		/// Asks twice: first whether to discard the changes, then whether to reapply the default
-		/// taxes and adjustments. The choice is passed to Reset.
+		/// When the purchase differs from the fingerprint Initialize took, it asks twice: first
+		/// whether to discard the changes, then whether to reapply the default taxes and
+		/// adjustments. The choice is passed to Reset. IsDataChanged is not used, because the
+		/// new purchase this button is shown with always counts as unchanged there.
 		/// </summary>
 		void btnClear_Click(object sender, EventArgs e)
 		{
-			if( IsDataChanged() && _purchase.ID != 0 )
+			_purchase.PrepareForStorage();
+			if( _purchase.fingerprint != _orgFingerprint )
 			{
 				String message = "Are you sure you want to throw away your changes?";
 				DialogResult result = MessageBox.Show( message, "Clear Purchase Data", MessageBoxButtons.YesNo );
