@@ -186,6 +186,18 @@ namespace PT_Tests
         }
 
         [Fact]
+        public void AnAdjustmentAppliedAndClosedWithoutOKIsNotKept()
+        {
+            SystemOptionsForm form = new SystemOptionsForm();
+            form.Show();
+            Gui.Find<ListBox>(form, "lstAvailableAdj").SelectedIndex = 0;
+            Gui.Click(form, "btnAddAdj");
+            Assert.Single(Gui.Find<ListBox>(form, "lstAppliedAdj").Items);
+            form.Close();
+            Assert.Empty(Configuration.data.purchaseModel.adjustments);
+        }
+
+        [Fact]
         public void ItOpensOnTheTabThatFixesTheProblem()
         {
             SystemOptionsForm form = new SystemOptionsForm(Alert.CORRECTION_OPTION.EMAIL_OPTIONS);

@@ -27,8 +27,10 @@ namespace PT_GUI
 		/// </summary>
 		private bool isInitialized = false;
 		/// <summary>
-		/// The three model fields start as new models built from the configuration, but
-		/// PullFromConfiguration reassigns them from Configuration.data before the form is shown.
+		/// The three model fields start as new models built from the configuration, and
+		/// PullFromConfiguration reassigns them before the form is shown: the e-mail and refill
+		/// models to Configuration.data's own, the purchase model to a copy, so the adjustment and
+		/// tax buttons change Configuration.data only when PushToConfiguration runs on OK.
 		/// </summary>
 		private PurchaseModel _purchaseModel = new PurchaseModel( PT_DataManager.Configuration.data.purchaseModel );
 		/// <summary>
@@ -154,7 +156,7 @@ namespace PT_GUI
 			{
 				_emailModel = Configuration.data.emailModel;
 				_refillModel = Configuration.data.refillModel;
-				_purchaseModel = Configuration.data.purchaseModel;
+				_purchaseModel = new PurchaseModel( Configuration.data.purchaseModel );
 
 				// Available tax items and adjustments come from DataManager each time the form
 				// loads; the applied ones come from the purchase model.
