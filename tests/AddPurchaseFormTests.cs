@@ -91,18 +91,13 @@ namespace PT_Tests
         [Fact]
         public void ClearPurchaseThrowsTheLinesAwayOnlyWhenConfirmed()
         {
-            AddPurchaseForm form = new AddPurchaseForm();
-            form.Show();
-            Gui.Pick(form, "cmbCustomers", "Ann Lee");
-            Gui.Pick(form, "cmbProducts", "Soap");
-            Gui.Find<TextBox>(form, "txtQuantity").Text = "1";
-            Gui.Click(form, "btnAddToPurchase");
+            AddPurchaseForm form = FillPurchase();
             ListView lines = Gui.Find<ListView>(form, "lstPurchaseProducts");
 
             List<string> asked = new List<string>();
             Gui.AnswerMessageBox("No", asked.Add);
             Gui.Click(form, "btnClear");
-            Assert.Single(lines.Items);
+            Assert.Equal(2, lines.Items.Count);
 
             Gui.AnswerMessageBox("Yes", question => { asked.Add(question); Gui.AnswerMessageBox("Yes", asked.Add); });
             Gui.Click(form, "btnClear");
