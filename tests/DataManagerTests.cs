@@ -55,7 +55,10 @@ namespace PT_Tests
         [Fact]
         public void ProductsKeepABaseStockLevelAndTheirTaxableFlag()
         {
+            List<string> changes = new List<string>();
+            DataManager.SetChangeNotificationFunction((type, itemID) => changes.Add(type + " " + itemID));
             uint id = AddProduct("Soap", 2m, 10);
+            Assert.Contains("PRODUCT " + id, changes);
             Assert.Equal(10, DataManager.GetProduct(id).stockLevel);
             StockTransaction stocking = DataManager.GetStockTransactions(new DataFilter()).Single();
             Assert.Equal(StockTransaction.TRANSACTION_TYPE.QUANTITY_CHANGE, stocking.type);
@@ -262,7 +265,7 @@ namespace PT_Tests
             uint optedOut = DataManager.AddCustomer(new Customer(NewCustomer("Bo", "Ng")) { receiveEmail = false });
             uint badMail = DataManager.AddCustomer(new Customer(NewCustomer("Cy", "Oh")) { email = "cy" });
             uint noSalutation = DataManager.AddCustomer(new Customer(NewCustomer("Di", "Po")) { salutation = "" });
-            foreach (uint c in new[] { good, optedOut, badMail, noSalutation })
+            foreach (uint c in new[] { good, optedOut, badMail, noSalutation, 0u })
             {
                 DataManager.AddPurchase(NewPurchase(c, product));
             }
@@ -281,8 +284,9 @@ namespace PT_Tests
             uint id = DataManager.AddCustomer(NewCustomer("Ann", "Lee"));
             Configuration.data.emailModel.smtpServer = "mail.test";
             Assert.True(DataManager.CreateBackup());
-            Assert.False(File.Exists("PT Backup-20100102.pba"));
-            Assert.True(File.Exists("PT Backup-20100103.pba"));
+            Assert.Equal(5, DataManager.GetBackupFiles().Count);
+            Assert.False(File.Exists("PT Backup-20100103.pba"));
+            Assert.True(File.Exists("PT Backup-20100104.pba"));
             Assert.True(File.Exists(DataManager.defaultBackupFileName));
 
             DataManager.RemoveCustomer(id);

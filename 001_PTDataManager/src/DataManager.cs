@@ -43,8 +43,9 @@ namespace PT_DataManager {
         }
         public static bool CreateBackup() {
             string BackupString = defaultBackupFileName;
+            bool created = CreateBackup(BackupString);
             RemoveOldBackups();
-            return CreateBackup(BackupString);
+            return created;
         }
         public static bool RestoreFromBackup(string fileName) {
             BackupFile file = new BackupFile();
@@ -484,6 +485,8 @@ namespace PT_DataManager {
             List<Customer> answer = new List<Customer>();
             foreach (UInt32 ID in UsedCustomers.Keys) {
 
+                // A purchase without a customer (ID 0) has no one to mail.
+                if (!_customerDict.ContainsKey(ID)) { continue; }
                 Customer cust = _customerDict[ID];
                 bool pass = true;
 
@@ -787,7 +790,7 @@ namespace PT_DataManager {
                 CalculateStockLevels();
                 Store();
                 _productDict = ListToDict<Product>.ToDictionary(_database.products);
-                NotifyUser(CHANGED_DATA_TYPE.CUSTOMER, item.ID);
+                NotifyUser(CHANGED_DATA_TYPE.PRODUCT, item.ID);
                 CreateActionItems();
                 NotifyUser(CHANGED_DATA_TYPE.ACTION_ITEM);
             }

@@ -42,6 +42,8 @@ namespace PT_DataManager
             purchases.Clear();
             adjustments.Clear();
             taxes.Clear();
+            stockTransactions.Clear();
+            alerts.Clear();
             pluginData.Clear();
 
             SetDefaultAdjustments();
