@@ -57,6 +57,13 @@ namespace PT_Tests
             Assert.Equal("$3.00", Total(form, "txtPostTaxAdj"));
             Assert.Equal("$27.80", Total(form, "txtTotal"));
 
+            Gui.Find<TextBox>(form, "txtQuantity").Text = "";
+            string warned = null;
+            Gui.AnswerMessageBox("OK", text => warned = text);
+            Gui.Click(form, "btnAddToPurchase");
+            Assert.Equal("Add To Purchase: You must enter a number for the Quantity and the Price.", warned);
+            Assert.Equal("$27.80", Total(form, "txtTotal"));
+
             Gui.Click(form, "btnOK");
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Purchase stored = DataManager.GetPurchaseList(new DataFilter()).Single();
@@ -123,6 +130,33 @@ namespace PT_Tests
             Assert.Equal("Call/E-Mail Ann Lee for an order refill.", alert.message);
             Assert.Equal(System.DateTime.Now.AddDays(30).Date, alert.executeDate.Date);
             Assert.Equal(DataManager.GetCustomerList().Single().ID, alert.customerID);
+        }
+
+        [Fact]
+        public void APurchaseWithoutACustomerIsStoredAndItsRefillAlertAsksForOne()
+        {
+            DataManager.RemoveCustomer(DataManager.GetCustomerList().Single().ID);
+            Configuration.data.refillModel.enabled = true;
+            AddPurchaseForm form = new AddPurchaseForm();
+            form.Show();
+            Gui.Pick(form, "cmbProducts", "Soap");
+            Gui.Click(form, "btnAddToPurchase");
+            string message = null, warned = null;
+            Gui.WhenShown<AddAlertForm>(dialog =>
+            {
+                message = Gui.Find<TextBox>(dialog, "txtMessage").Text;
+                Gui.Click(dialog, "btnOK");
+                dialog.Close();
+            });
+            Gui.AnswerMessageBox("Yes");
+            Gui.AnswerMessageBox("OK", text => warned = text);
+            Gui.Click(form, "btnOK");
+
+            Assert.Equal("Call/E-Mail  for an order refill.", message);
+            Assert.Equal("Save Alert: You must select a Customer or Product for the Alert.", warned);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(0u, DataManager.GetPurchaseList(new DataFilter()).Single().customerID);
+            Assert.Empty(DataManager.GetAlerts());
         }
     }
 }

@@ -150,6 +150,29 @@ namespace PT_Tests
             Assert.Empty(DataManager.GetAlerts());
             form.Close();
         }
+
+        [Fact]
+        public void ARefillAlertWithNothingToPickIsRefusedAndAnAlertOfAnotherTypeIsNotOpened()
+        {
+            AddAlertForm dialog = new AddAlertForm(new Alert { alertType = Alert.ALERT_TYPE.CUSTOMER_REFILL, message = "Call back" });
+            dialog.Show();
+            string warned = null;
+            Gui.AnswerMessageBox("OK", text => warned = text);
+            Gui.Click(dialog, "btnOK");
+            Assert.Equal("Save Alert: You must select a Customer or Product for the Alert.", warned);
+            dialog.Close();
+
+            DataManager.AddAlert(new Alert(Alert.PRIORITY.LOW, Alert.CORRECTION_OPTION.NO_ACTION, "From a plug-in", "", "", true));
+            AlertForm form = new AlertForm();
+            form.Show();
+            string reported = null;
+            Gui.AnswerMessageBox("OK", text => reported = text);
+            Gui.Select(form, "lstAlerts", 0);
+            Gui.Click(form, "btnEdit");
+            Assert.Equal("Retrieve Customer/Product Lists: Invalid Index for Alert Type", reported);
+            Assert.Equal("From a plug-in", DataManager.GetAlerts().Single().message);
+            form.Close();
+        }
     }
 
     public class SystemOptionsFormTests : DataTestBase

@@ -72,7 +72,9 @@ namespace PT_GUI
             catch( Exception ex )
             {
                 Common.DisplayException( ex, "Retrieve Customer/Product Lists" );
-                Close();
+                // Closing before the window exists would dispose the form under the caller's
+                // ShowDialog, so it closes once it has loaded.
+                Load += delegate { Close(); };
             }
         }
 
@@ -152,6 +154,13 @@ namespace PT_GUI
             if ( txtMessage.Text.Length == 0 )
             {
                 MessageBox.Show( "You must have a message for the Alert.", "Save Alert" );
+                return;
+            }
+
+            // A refill alert needs the Customer or Product it is for, and the picker may be empty.
+            if ( cmbAlertType.SelectedIndex < 2 && cmbItem.SelectedItem == null )
+            {
+                MessageBox.Show( "You must select a Customer or Product for the Alert.", "Save Alert" );
                 return;
             }
 

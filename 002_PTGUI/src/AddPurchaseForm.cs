@@ -330,8 +330,9 @@ namespace PT_GUI
 								// date moves 30 days past that value.
 								alert.executeDate = alert.executeDate.AddDays(Configuration.data.refillModel.alertDaysLater);
 								// Reads the customer from the combo box, not from
-								// _purchase.customerID, for the name text.
-								alert.message = String.Format("Call/E-Mail {0} for an order refill.",(cmbCustomers.SelectedItem as Customer).ToString() );
+								// _purchase.customerID, for the name text; with no customer
+								// selected the name is left blank.
+								alert.message = String.Format("Call/E-Mail {0} for an order refill.", cmbCustomers.SelectedItem );
 								alert.extMessage = alert.message;
 								alert.priority = Alert.PRIORITY.MEDIUM;
 
@@ -425,7 +426,8 @@ namespace PT_GUI
 		}
 
 		/// <summary>
-		/// The price and quantity are read from the text boxes at click time. isTaxable is copied
+		/// The price and quantity are read from the text boxes at click time, and a box that does
+		/// not hold a number is refused with a message. isTaxable is copied
 		/// from the product when it is added, so a later change to the product does not change this
 		/// line.
 		/// </summary>
@@ -434,10 +436,18 @@ namespace PT_GUI
 			Product selectedProduct = cmbProducts.SelectedItem as Product;
 			if( selectedProduct != null )
 			{
+				decimal price;
+				uint quantity;
+				if( !decimal.TryParse( txtPrice.Text, out price ) || !uint.TryParse( txtQuantity.Text, out quantity ) )
+				{
+					MessageBox.Show( "You must enter a number for the Quantity and the Price.", "Add To Purchase" );
+					return;
+				}
+
 				LineItem item = new LineItem();
 				item.productID = selectedProduct.ID;
-				item.price = Convert.ToDecimal( txtPrice.Text );
-				item.quantity = Convert.ToUInt32( txtQuantity.Text );
+				item.price = price;
+				item.quantity = quantity;
 				item.notes = txtNotes.Text;
 				item.isTaxable = selectedProduct.isTaxable;
 

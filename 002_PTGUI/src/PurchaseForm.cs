@@ -120,11 +120,12 @@ namespace PT_GUI
 
             _dataFilter = Configuration.data.filter;
 
-            // If the lookup lists cannot be loaded the form is closed and the rest of setup is
-            // skipped, since the combos and statistics depend on them.
+            // If the lookup lists cannot be loaded the form is closed once it has loaded (closing
+            // before the window exists would dispose it under the caller's ShowDialog), and the
+            // rest of setup is skipped, since the combos and statistics depend on them.
             if (!InitializeLists())
             {
-                this.Close();
+                this.Load += delegate { this.Close(); };
                 return;
             }
 
@@ -711,9 +712,9 @@ namespace PT_GUI
                     continue;
                 }
 
-                // A purchase whose customer, product, adjustment or tax ID is not in the loaded
-                // lists makes a dictionary indexer throw KeyNotFoundException, which
-                // UpdatePurchaseList catches and displays.
+                // A purchase whose product, adjustment or tax ID is not in the loaded lists makes
+                // a dictionary indexer throw KeyNotFoundException, which UpdatePurchaseList
+                // catches and displays; an unknown customer is left out of the customer rows.
                 _purStats.Update(p);                
             }
 
@@ -914,7 +915,11 @@ namespace PT_GUI
                 productStats.Update(p.valueProducts);
                 purchaseStats.Update(p.valueTotal);
                 preTaxAdjStats.Update(p.valuePreTaxAdjustments);
-                custStatsDict[p.customerID].Update(p.valueTotal);
+                // A purchase without a known customer (ID 0) counts in no customer's row.
+                if (custStatsDict.ContainsKey(p.customerID))
+                {
+                    custStatsDict[p.customerID].Update(p.valueTotal);
+                }
                 
                 foreach(Adjustment a in p.adjustments)
                 {

@@ -220,8 +220,8 @@ namespace PT_GUI
 		// we want to send success and failure messages via email
 		private void EnableEmailControls( bool enable )
 		{
-			// The password box needs both enable and the saved smtpUsesPassword flag; for example,
-			// enable true with the flag false leaves it disabled. The lbl labels take the same
+			// The password box needs both enable and a ticked uses-password box; for example,
+			// enable true with the box unticked leaves it disabled. The lbl labels take the same
 			// state as their fields.
 			txtSmtpPort.Enabled = enable;
 			txtSmtpServer.Enabled = enable;
@@ -230,7 +230,7 @@ namespace PT_GUI
 			chkSmtpUsesPassword.Enabled = enable;
 			cmbSalutationMode.Enabled = enable;
 
-			if ( _emailModel.smtpUsesPassword )
+			if ( chkSmtpUsesPassword.Checked )
 			{
 				txtSmtpPassword.Enabled = enable;
 			}
