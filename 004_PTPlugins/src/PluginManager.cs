@@ -69,55 +69,46 @@ namespace PT_Plugins
 
 		public static void Load()
 		{
-			IPTPlugin plugIn = null;
-
-			try
+			foreach (var plugIn in _pluginList)
 			{
-				foreach (var p in _pluginList)
+				try
 				{
-					plugIn = p;
-					p.Load();
+					plugIn.Load();
 				}
-			}
-			catch (Exception e)
-			{
-				Common.DisplayException(e, string.Format("Loading {0} PlugIn Data", plugIn.name));
+				catch (Exception e)
+				{
+					Common.DisplayException(e, string.Format("Loading {0} PlugIn Data", plugIn.name));
+				}
 			}
 		}
 
 		public static void Store()
 		{
-			IPTPlugin plugIn = null;
-
-			try
+			foreach (var plugIn in _pluginList)
 			{
-				foreach (var p in _pluginList)
+				try
 				{
-					plugIn = p;
-					p.Store();
+					plugIn.Store();
 				}
-			}
-			catch (Exception e)
-			{
-				Common.DisplayException(e, string.Format("Storing {0} PlugIn Data", plugIn.name));
+				catch (Exception e)
+				{
+					Common.DisplayException(e, string.Format("Storing {0} PlugIn Data", plugIn.name));
+				}
 			}
 		}
 
 		public static void LicenseCheck()
 		{
-			IPTPlugin plugIn = null;
-
-			try
+			foreach (var plugIn in _pluginList)
 			{
-				foreach (var p in _pluginList)
+				try
 				{
-					plugIn = p;
-					p.LicenseCheck();
+					plugIn.LicenseCheck();
 				}
-			}
-			catch (Exception e)
-			{
-				Common.DisplayException(e, string.Format("Storing {0} PlugIn Data", plugIn.name));
+				catch (Exception e)
+				{
+					Common.DisplayException(e, string.Format("Storing {0} PlugIn Data", plugIn.name));
+				}
 			}
 		}
 
