@@ -19,12 +19,12 @@ namespace PT_Tests
             {
                 Reports.Initialize();
             }
-            uint ann = DataManager.AddCustomer(new Customer { firstName = "Ann", lastName = "Lee", phone = "555", email = "ann@example.com" });
+            uint ann = DataManager.AddCustomer(new Customer { firstName = "Ann", lastName = "Lee", phone = "555", address = "1 Main St, Apt 2", email = "ann@example.com" });
             uint bo = DataManager.AddCustomer(NewCustomer("Bo", "Ng"));
-            uint soap = DataManager.AddProduct(new Product { name = "Soap", salePrice = 4m, stockPrice = 2m }, 10);
+            uint soap = DataManager.AddProduct(new Product { name = "Soap, lavender", salePrice = 4m, stockPrice = 2m, notes = "big, blue" }, 10);
             uint brush = AddProduct("Brush", 3m, 10);
             Adjustment coupon = new Adjustment(Adjustment.ADJUSTMENT_TYPE.DISCOUNT, Adjustment.ADJUSTMENT_CALCULATION.PERCENTAGE, 10m, "Coupon");
-            Adjustment shipping = new Adjustment(Adjustment.ADJUSTMENT_TYPE.FEE, Adjustment.ADJUSTMENT_CALCULATION.FIXED, 3m, "Shipping");
+            Adjustment shipping = new Adjustment(Adjustment.ADJUSTMENT_TYPE.FEE, Adjustment.ADJUSTMENT_CALCULATION.FIXED, 3m, "Shipping, by post");
             Adjustment tax = new Adjustment(Adjustment.ADJUSTMENT_TYPE.FEE, Adjustment.ADJUSTMENT_CALCULATION.PERCENTAGE, 10m, "Sales tax");
             DataManager.AddAdjustment(coupon);
             DataManager.AddAdjustment(shipping);
@@ -60,14 +60,14 @@ namespace PT_Tests
         public void CustomerReportListsTheFilteredCustomers()
         {
             string[] lines = Run("Customer Report", January, 1, "CustomerReport.csv");
-            Assert.Equal(new[] { "First,Last,Phone,Address,City,State,Zip,E-Mail,Receive E-Mail", "Ann,Lee,555,,,,,ann@example.com,True" }, lines);
+            Assert.Equal(new[] { "First,Last,Phone,Address,City,State,Zip,E-Mail,Receive E-Mail", "Ann,Lee,555,\"1 Main St, Apt 2\",,,,ann@example.com,True" }, lines);
         }
 
         [Fact]
         public void ProductReportListsTheProductsSold()
         {
             string[] lines = Run("Product Report", January, 1, "ProductReport.csv");
-            Assert.Equal("Soap,,$4.00,$2.00,8,1,", lines[1]);
+            Assert.Equal("\"Soap, lavender\",,$4.00,$2.00,8,1,\"big, blue\"", lines[1]);
             Assert.Equal(2, lines.Length);
         }
 
@@ -75,7 +75,7 @@ namespace PT_Tests
         public void BaseAdjustmentAndTaxReportsListTheDefinedItems()
         {
             string[] lines = Run("Base Adjustment Report", January, 5, "BaseAdjustmentReport.csv");
-            Assert.Contains("Shipping,$ 3,Fee,The subtotal will be increased by $3.00.", lines);
+            Assert.Contains("\"Shipping, by post\",$ 3,Fee,The subtotal will be increased by $3.00.", lines);
             lines = Run("Base Tax Item Report", January, 2, "BaseTaxItemReport.csv");
             Assert.Contains("Sales tax,10 %,Fee,The subtotal will be increased by 10%.", lines);
         }
@@ -84,7 +84,7 @@ namespace PT_Tests
         public void StockTransactionReportListsTheFilteredTransactions()
         {
             string[] lines = Run("Stock Transaction Report", January, 1, "StockTransactionReport.csv");
-            Assert.Equal(new[] { "Date,Product,Quantity,Stock Price,Type,Value", _date + ",Soap,-2,$2.00,Purchase,-$4.00" }, lines);
+            Assert.Equal(new[] { "Date,Product,Quantity,Stock Price,Type,Value", _date + ",\"Soap, lavender\",-2,$2.00,Purchase,-$4.00" }, lines);
         }
 
         [Fact]
@@ -94,7 +94,7 @@ namespace PT_Tests
             Assert.Equal(new[] {
                 "Date,Customer,Total, Total Pre-Tax Adjustments, Total Tax, Total Post-Tax Adjustments, Product, Quantity, Price, Subtotal",
                 _date + ",Ann Lee,$22.80,-$2.00,$1.80,$3.00",
-                ",,,,,,Soap,2,$10.00,$18.00" }, lines);
+                ",,,,,,\"Soap, lavender\",2,$10.00,$18.00" }, lines);
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace PT_Tests
                 "Date,Total,Base Price,Items,Pre-Tax Adjustments,Post-Tax Adjustments",
                 _date + ",$22.80,$20.00,$18.00,-$2.00,$3.00",
                 "Description,Type,Parameter,Interpretation,Adjustment Amount",
-                "Shipping,Fee,$ 3,The subtotal will be increased by $3.00.,$3.00",
+                "\"Shipping, by post\",Fee,$ 3,The subtotal will be increased by $3.00.,$3.00",
                 "Sales tax,Fee,10 %,The subtotal will be increased by 10%.,$1.80",
                 "Coupon,Discount,10 %,The subtotal will be decreased by 10%.,$-2.00",
                 "" }, lines);
@@ -115,7 +115,7 @@ namespace PT_Tests
         public void PurchaseReport2ListsAllDetails()
         {
             string[] lines = Run("Purchase Report 2", new DataFilter(), 2, "PurchaseReport2.csv");
-            Assert.Contains("Soap,2,$10.00,$18.00", lines);
+            Assert.Contains("\"Soap, lavender\",2,$10.00,$18.00", lines);
             Assert.Contains(",,,,Coupon,Discount,10 %,The subtotal will be decreased by 10%.,-$2.00", lines);
             Assert.Contains("Tax Item,Type,Parameter,Interpretation,SubTotal", lines);
             Assert.Contains("Brush,2,$10.00,$20.00", lines);
@@ -128,7 +128,7 @@ namespace PT_Tests
             Assert.Equal("Sales Report,,,,,,,,", sheet[0]);
             Assert.Equal("'January 2020,,,,,,,,", sheet[1]);
             Assert.Equal("Date,Product,Quantity,Price,Pre-Tax Adj.,Subtotal,Taxes,Post-Tax Adj.,Total", sheet[4]);
-            Assert.Equal("10-Jan,Soap,2,$10.00,,,,,", sheet[5]);
+            Assert.Equal("10-Jan,\"Soap, lavender\",2,$10.00,,,,,", sheet[5]);
             Assert.Equal("Totals,,,,-$2.00,$18.00,$1.80,$3.00,$22.80", sheet[6]);
             Assert.Equal("Total Pre-Tax Adjustments,,,,=SUM(E1:E8),,,,", sheet[9]);
             Assert.Equal("Total Amount Collected,,,,,,,,=SUM(I1:I8)", sheet[13]);

@@ -72,10 +72,10 @@ namespace PT_Reports
 
                 _sb.Append(string.Format(
                     "{0},{1},{2},{3}\r\n",
-                    item.description,
+                    Common.CsvField(item.description),
                     item.parameterText,
                     item.typeText,
-                    item.interpretation));
+                    Common.CsvField(item.interpretation)));
             }
         }
 

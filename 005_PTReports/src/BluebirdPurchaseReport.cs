@@ -83,7 +83,7 @@ namespace PT_Reports
                         foreach (Adjustment a in adjustments)
                         {
                             _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, (a.value >= 0 ? "" : "-") + Common.FormatDollarsFull(Math.Abs(a.value))));
+                                Common.CsvField(a.description), a.typeText, a.parameterText, Common.CsvField(a.interpretation), (a.value >= 0 ? "" : "-") + Common.FormatDollarsFull(Math.Abs(a.value))));
                         }
                         needsWriteHeader = false;
                     }
@@ -97,7 +97,7 @@ namespace PT_Reports
                         foreach (Adjustment a in p.taxes)
                         {
                             _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, (a.value>=0?"":"-") + Common.FormatDollarsFull(Math.Abs(a.value))));
+                                Common.CsvField(a.description), a.typeText, a.parameterText, Common.CsvField(a.interpretation), (a.value>=0?"":"-") + Common.FormatDollarsFull(Math.Abs(a.value))));
                         }
                         needsWriteHeader = false;
                     }
@@ -115,11 +115,11 @@ namespace PT_Reports
                             foreach (Adjustment adj in itemAdjs)
                             {
                                 _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                    adj.description,
+                                    Common.CsvField(adj.description),
                                     adj.typeText,
                                     adj.parameterText,
-                                    adj.interpretation,
-                                    "$" + Common.FormatDollarsCommas(adj.value)));
+                                    Common.CsvField(adj.interpretation),
+                                    Common.CsvField("$" + Common.FormatDollarsCommas(adj.value))));
                             }
                             needsWriteHeader = false;
                         }

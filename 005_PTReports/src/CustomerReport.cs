@@ -73,7 +73,8 @@ namespace PT_Reports
             foreach (Customer cust in _itemList)
             {
                 _sb.Append(String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}\r\n",
-                    cust.firstName, cust.lastName, cust.phone, cust.address, cust.city, cust.state, cust.zip, cust.email, cust.receiveEmail.ToString()));
+                    Common.CsvField(cust.firstName), Common.CsvField(cust.lastName), Common.CsvField(cust.phone), Common.CsvField(cust.address),
+                    Common.CsvField(cust.city), Common.CsvField(cust.state), Common.CsvField(cust.zip), Common.CsvField(cust.email), cust.receiveEmail.ToString()));
             }
         }
         public void CreateReport(DataFilter filter)

@@ -86,13 +86,13 @@ namespace PT_Reports
 
                 _sb.Append(string.Format(
                     "{0},{1},{2},{3},{4},{5},{6}\r\n",
-                    item.name,
-                    item.partNo,
+                    Common.CsvField(item.name),
+                    Common.CsvField(item.partNo),
                     Common.FormatDollars(item.salePrice),
                     Common.FormatDollars(item.stockPrice),
                     item.stockLevel,
                     item.stockLevelMin,
-                    item.notes));
+                    Common.CsvField(item.notes)));
             }
         }
 

@@ -88,7 +88,7 @@ namespace PT_Reports
                     _sb.Append(string.Format(
                     "{0},{1},{2},{3},{4},{5}\r\n",
                     item.createDate.ToShortDateString(),
-                    _custDict[item.customerID].ToString(),
+                    Common.CsvField(_custDict[item.customerID].ToString()),
                     Common.FormatDollarsFull(item.valueTotal),
                     Common.FormatDollarsFull(item.valuePreTaxAdjustments),
                     Common.FormatDollarsFull(item.valueTaxes),
@@ -105,7 +105,7 @@ namespace PT_Reports
                             "",
                             "",
                             "",
-                            _prodDict[lineItem.productID].name,
+                            Common.CsvField(_prodDict[lineItem.productID].name),
                             lineItem.quantity,
                             Common.FormatDollarsFull(lineItem.price),
                             Common.FormatDollarsFull((lineItem.value))));

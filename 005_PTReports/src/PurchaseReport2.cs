@@ -75,7 +75,7 @@ namespace PT_Reports
                     _sb.Append(String.Format("Date,Customer,Total, Total Pre-Tax Adjustments, Total Tax, Total Post-Tax Adjustments\r\n"));
                     _sb.Append(String.Format("{0},{1},{2},{3},{4},{5}\r\n",
                         p.createDate.ToShortDateString(),
-                        _custDict[p.customerID].ToString(),
+                        Common.CsvField(_custDict[p.customerID].ToString()),
                         Common.FormatDollarsFull(p.valueTotal),
                         Common.FormatDollarsFull(p.valuePreTaxAdjustments),
                         Common.FormatDollarsFull(p.valueTaxes),
@@ -86,7 +86,7 @@ namespace PT_Reports
                         foreach (Adjustment a in p.adjustments)
                         {
                             _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, Common.FormatDollarsFull(a.value)));
+                                Common.CsvField(a.description), a.typeText, a.parameterText, Common.CsvField(a.interpretation), Common.FormatDollarsFull(a.value)));
                         }
                     }
                     if (p.taxes.Count > 0)
@@ -95,18 +95,18 @@ namespace PT_Reports
                         foreach (Adjustment a in p.taxes)
                         {
                             _sb.Append(String.Format("{0},{1},{2},{3},{4}\r\n",
-                                a.description, a.typeText, a.parameterText, a.interpretation, Common.FormatDollarsFull(a.value)));
+                                Common.CsvField(a.description), a.typeText, a.parameterText, Common.CsvField(a.interpretation), Common.FormatDollarsFull(a.value)));
                         }
                     }
                     _sb.Append("Product,Quantity,Price,Subtotal,Adjustment,Adj. Type,Adj. Parm, Adj. Inter.,Adj.Value\r\n");
                     foreach (LineItem i in p.items)
                     {
                         _sb.Append(String.Format("{0},{1},{2},{3}\r\n",
-                            _prodDict[i.productID].name, i.quantity, Common.FormatDollarsFull(i.price), Common.FormatDollarsFull(i.value)));
+                            Common.CsvField(_prodDict[i.productID].name), i.quantity, Common.FormatDollarsFull(i.price), Common.FormatDollarsFull(i.value)));
                         foreach (Adjustment a in i.adjustments)
                         {
                             _sb.Append(String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}\r\n",
-                                "", "", "", "", a.description, a.typeText, a.parameterText, a.interpretation, Common.FormatDollarsFull(a.value)));
+                                "", "", "", "", Common.CsvField(a.description), a.typeText, a.parameterText, Common.CsvField(a.interpretation), Common.FormatDollarsFull(a.value)));
                         }
                     }
                     _sb.Append("\r\n\r\n");

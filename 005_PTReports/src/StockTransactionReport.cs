@@ -66,7 +66,7 @@ namespace PT_Reports
                 {
                     _sb.Append(String.Format("{0},{1},{2},{3},{4},{5}\r\n",
                         trans.createDate.ToShortDateString(),
-                        _productDict[trans.productID].name,
+                        Common.CsvField(_productDict[trans.productID].name),
                         trans.quantity,
                         Common.FormatDollars(trans.stockPrice),
                         trans.typeText,

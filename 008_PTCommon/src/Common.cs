@@ -63,6 +63,19 @@ namespace PT_Common
             return value.ToString("0.00");
         }
 
+        /// <summary>
+        /// One field of a CSV line: text holding a comma, a quote or a line break is put in quotes,
+        /// with its quotes doubled; other text is left as it is.
+        /// </summary>
+        public static string CsvField(string text)
+        {
+            if (text == null || text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return text;
+            }
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
         public static string FormatVersion(uint version)
         {
             return string.Format("{0}.{1:D2}", version / 100, version % 100);
