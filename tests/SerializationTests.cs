@@ -34,7 +34,7 @@ namespace PT_Tests
         }
 
         [Fact]
-        public void AFingerprintStopsMatchingAfterAChange()
+        public void ACopyKeepsTheIDAndFingerprintAndAChangeBreaksIt()
         {
             Purchase purchase = Sample();
             purchase.PrepareForStorage();
@@ -47,6 +47,21 @@ namespace PT_Tests
             Assert.False(purchase.IsValid());
             copy.notes = "in store";
             Assert.False(copy.IsValid());
+
+            Customer customer = new Customer { firstName = "Ann", lastName = "Lee" };
+            customer.PrepareForStorage();
+            customer.address = "1 Main St";
+            Assert.False(customer.IsValid());
+
+            PurchaseModel model = new PurchaseModel { ID = 12 };
+            model.taxes.Add(purchase.taxes[0]);
+            model.PrepareForStorage();
+            PurchaseModel modelCopy = new PurchaseModel(model);
+            Assert.True(modelCopy.UsesID(12));
+            Assert.Equal(model.fingerprint, modelCopy.fingerprint);
+            RefillModel refillCopy = new RefillModel(new RefillModel { ID = 13, isModifiable = false });
+            Assert.True(refillCopy.UsesID(13));
+            Assert.False(refillCopy.isModifiable);
         }
 
         [Fact]

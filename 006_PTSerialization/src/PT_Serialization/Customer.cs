@@ -158,6 +158,7 @@ namespace PT_Serialization
             UpdateCRC(_phone);
             UpdateCRC(_firstName);
             UpdateCRC(_lastName);
+            UpdateCRC(_address);
             UpdateCRC(_city);
             UpdateCRC(_state);
             UpdateCRC(_zip);

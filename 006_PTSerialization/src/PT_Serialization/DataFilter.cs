@@ -114,6 +114,14 @@ namespace PT_Serialization
             UpdateCRC(_filterByCustomer);
             UpdateCRC(_filterByDate);
             UpdateCRC(_filterByProduct);
+            foreach (bool other in _filterByOther)
+            {
+                UpdateCRC(other);
+            }
+            foreach (uint other in _otherID)
+            {
+                UpdateCRC(other);
+            }
 
             return (_crc);
         }

@@ -30,6 +30,7 @@ namespace PT_Serialization
         }
         public EMailModel(EMailModel em)
         {
+            em.CopyBaseItemsTo(this);
             this.useSmtpServer = em.useSmtpServer;
             this.smtpServer = em.smtpServer.Trim();
             this.smtpPort = em.smtpPort;

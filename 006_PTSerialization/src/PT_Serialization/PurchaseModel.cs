@@ -16,6 +16,7 @@ namespace PT_Serialization
 
         public PurchaseModel(PurchaseModel pm)
         {
+            pm.CopyBaseItemsTo(this);
             foreach (Adjustment a in pm.adjustments)
             {
                 _adjustments.Add(new Adjustment(a));

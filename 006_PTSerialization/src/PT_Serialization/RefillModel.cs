@@ -26,6 +26,7 @@ namespace PT_Serialization
         }
         public RefillModel(RefillModel rm)
         {
+            rm.CopyBaseItemsTo(this);
             this.enabled = rm.enabled;
             this.alertDaysLater = rm.alertDaysLater;
             this.alwaysAskAfterPurchase = rm.alwaysAskAfterPurchase;
