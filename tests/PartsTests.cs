@@ -91,6 +91,7 @@ namespace PT_Tests
             Assert.Equal(3.75m, stat.mean);
             stat.Reset();
             Assert.Equal(0m, stat.count);
+            Assert.Equal(0m, stat.mean);
         }
 
         [Fact]

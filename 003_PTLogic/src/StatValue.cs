@@ -28,7 +28,7 @@ namespace PT_Logic
 
         #region "Getters"
 
-        public decimal mean { get { return _sum / _count; } }
+        public decimal mean { get { return _count == 0 ? 0.0M : _sum / _count; } }
         public decimal sum { get { return _sum; } }
         public decimal min { get { return _min; } }
         public decimal max { get { return _max; } }
