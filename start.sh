@@ -6,8 +6,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build PT.sln
-cp stubs/PTP_Sample/bin/Debug/net48/PTP_Sample.dll 002_PTGUI/bin/Debug/net48/
-cd 002_PTGUI/bin/Debug/net48
+cp stubs/PTP_Sample/bin/Debug/net48/PTP_Sample.dll PT_GUI/bin/Debug/net48/
+cd PT_GUI/bin/Debug/net48
 if [ -n "${DISPLAY:-}" ]; then
     exec mono PT_GUI.exe
 else
