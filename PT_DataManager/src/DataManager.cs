@@ -42,8 +42,7 @@ namespace PT_DataManager {
             }
         }
         public static bool CreateBackup() {
-            string BackupString = defaultBackupFileName;
-            bool created = CreateBackup(BackupString);
+            bool created = CreateBackup(defaultBackupFileName);
             RemoveOldBackups();
             return created;
         }
@@ -529,26 +528,26 @@ namespace PT_DataManager {
             return answer;
         }
         public static decimal GetStockValueBefore(DateTime date, bool includeDate) {
-            decimal answer = new decimal(0, 0, 0, false, 1);
+            decimal answer = 0.0m;
             foreach (StockTransaction stock in _database.stockTransactions) {
                 if (includeDate) {
                     if (stock.createDate <= date) {
-                        answer += stock.stockPrice * (decimal)stock.quantity;
+                        answer += stock.stockPrice * stock.quantity;
                     }
                 }
                 else {
                     if (stock.createDate < date) {
-                        answer += stock.stockPrice * (decimal)stock.quantity;
+                        answer += stock.stockPrice * stock.quantity;
                     }                
                 }
             }
             return answer;
         }
         public static decimal GetStockValueAfter(DateTime date) {
-            decimal answer = new decimal(0, 0, 0, false, 1);
+            decimal answer = 0.0m;
             foreach (StockTransaction stock in _database.stockTransactions) {
                 if (stock.createDate > date) {
-                    answer += stock.stockPrice * (decimal)stock.quantity;
+                    answer += stock.stockPrice * stock.quantity;
                 }
             }
             return answer;

@@ -104,8 +104,8 @@ namespace PT_GUI
       //This is a for each statement that iterates through the item in the generic list
       foreach (T item in lst)
       {
-        //This casts the list item to a serializable item
-        ISerializableItem serial = (ISerializableItem)item;
+        //This takes the list item as a serializable item
+        ISerializableItem serial = item;
 
         //This checks to see if the item ID is not equal to 0
         if (serial.ID != 0)
@@ -183,8 +183,8 @@ namespace PT_GUI
       //This is a for each statement that iterates through the item in the generic list
       foreach (T item in lst)
       {
-        //This casts the list item to a serializable item
-        ISerializableItem serial = (ISerializableItem)item;
+        //This takes the list item as a serializable item
+        ISerializableItem serial = item;
 
         //This checks to see if the item ID is not equal to 0
         if (serial.ID != 0)

@@ -77,7 +77,7 @@ namespace PT_Reports
 
             if (col < 26)
             {
-                ret = String.Format("{0}{1}", letters[((int)col) - 1], (int)row);
+                ret = String.Format("{0}{1}", letters[((int)col) - 1], row);
             }
             else
             {

@@ -47,7 +47,7 @@ namespace PT_Serialization
         }
         public decimal CalculateValue()
         {
-            _value = (_price * (decimal)_quantity);
+            _value = (_price * _quantity);
 
             foreach (Adjustment adj in _adjustments)
             {

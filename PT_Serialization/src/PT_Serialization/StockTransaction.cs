@@ -112,7 +112,7 @@ namespace PT_Serialization
         [XmlIgnore]
         public decimal value
         {
-            get { return ((decimal)_quantity * _stockPrice); }
+            get { return (_quantity * _stockPrice); }
         }
 
 
