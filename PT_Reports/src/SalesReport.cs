@@ -127,8 +127,8 @@ namespace PT_Reports
             Excel.Workbook wb = null;
             Excel.Worksheet sheet = null;
             Excel.Range range = null;
-            uint row = 1;
-            uint col = 1;
+            uint row = FIRST_ROW;
+            uint col = FIRST_COL;
 
             try
             {
@@ -139,13 +139,13 @@ namespace PT_Reports
                 wb = excel.Workbooks.Add(Missing.Value);
                 sheet = (Excel.Worksheet)wb.ActiveSheet;
 
-                range = sheet.get_Range(CellAt(1, 1), CellAt(1, 9));
+                range = sheet.get_Range(CellAt(FIRST_ROW, FIRST_COL), CellAt(FIRST_ROW, MAX_COL));
                 range.Cells.Merge(true);
                 range.Font.Size = 18;
                 range.Font.Bold = true;
                 range.Value2 = "Sales Report";
                 range.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-                range = sheet.get_Range(CellAt(2, 1), CellAt(2, 9));
+                range = sheet.get_Range(CellAt(2, FIRST_COL), CellAt(2, MAX_COL));
                 range.Cells.Merge(true);
                 range.Font.Size = 14;
                 range.Font.Bold = true;
@@ -153,7 +153,7 @@ namespace PT_Reports
                 range.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
                 row = 5;
-                col = 1;
+                col = FIRST_COL;
                 sheet.Cells[row, col++] = "Date";
                 sheet.Cells[row, col++] = "Product";
                 sheet.Cells[row, col++] = "Quantity";
@@ -164,11 +164,11 @@ namespace PT_Reports
                 sheet.Cells[row, col++] = "Post-Tax Adj.";
                 sheet.Cells[row, col++] = "Total";
 
-                range = sheet.get_Range(CellAt(row, 1), CellAt(row, col - 1));
+                range = sheet.get_Range(CellAt(row, FIRST_COL), CellAt(row, col - 1));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlMedium, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Font.Bold = true;
                 row += 1;
-                col = 1;
+                col = FIRST_COL;
                 uint colStart = col;
 
                 bool addColorIndex = true;
@@ -190,7 +190,7 @@ namespace PT_Reports
                     sheet.Cells[row, col++] = Common.FormatDollars(pur.valueTaxes);
                     sheet.Cells[row, col++] = Common.FormatDollars(pur.valueAdjustments);
                     sheet.Cells[row, col++] = Common.FormatDollars(pur.valueTotal);
-                    range = sheet.get_Range(CellAt(row, 1), CellAt(row, col - 1));
+                    range = sheet.get_Range(CellAt(row, FIRST_COL), CellAt(row, col - 1));
                     range.Interior.Color = 10092543;
                     col = colStart;
                     sheet.Cells[row, col] = "Totals";
@@ -200,53 +200,53 @@ namespace PT_Reports
                 }
                 uint lastItemRow = row;
 
-                range = sheet.get_Range(CellAt(1, 1), CellAt(row + 10, 9));
+                range = sheet.get_Range(CellAt(FIRST_ROW, FIRST_COL), CellAt(row + 10, MAX_COL));
                 range.Columns.AutoFit();
 
                 row = lastItemRow + 2;
                 col = 5;
 
-                sheet.Cells[row++, 1] = "Total Pre-Tax Adjustments";
+                sheet.Cells[row++, FIRST_COL] = "Total Pre-Tax Adjustments";
                 range = sheet.get_Range(CellAt(row - 1, col), CellAt(row - 1, col));
-                range.Formula = String.Format("=SUM({0}:{1})", CellAt(1, col), CellAt(lastItemRow, col));
+                range.Formula = String.Format("=SUM({0}:{1})", CellAt(FIRST_ROW, col), CellAt(lastItemRow, col));
                 range.NumberFormat = "$#,##0.00";
-                range = sheet.get_Range(CellAt(row - 1, 1), CellAt(row - 1, col));
+                range = sheet.get_Range(CellAt(row - 1, FIRST_COL), CellAt(row - 1, col));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Interior.Color = 10092543;
                 col++;
 
-                sheet.Cells[row++, 1] = "Total Sales";
+                sheet.Cells[row++, FIRST_COL] = "Total Sales";
                 range = sheet.get_Range(CellAt(row - 1, col), CellAt(row - 1, col));
-                range.Formula = String.Format("=SUM({0}:{1})", CellAt(1, col), CellAt(lastItemRow, col));
+                range.Formula = String.Format("=SUM({0}:{1})", CellAt(FIRST_ROW, col), CellAt(lastItemRow, col));
                 range.NumberFormat = "$#,##0.00";
-                range = sheet.get_Range(CellAt(row - 1, 1), CellAt(row - 1, col));
+                range = sheet.get_Range(CellAt(row - 1, FIRST_COL), CellAt(row - 1, col));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Interior.Color = 10092543;
                 col++;
 
-                sheet.Cells[row++, 1] = "Total Taxes Collected";
+                sheet.Cells[row++, FIRST_COL] = "Total Taxes Collected";
                 range = sheet.get_Range(CellAt(row - 1, col), CellAt(row - 1, col));
-                range.Formula = String.Format("=SUM({0}:{1})", CellAt(1, col), CellAt(lastItemRow, col));
+                range.Formula = String.Format("=SUM({0}:{1})", CellAt(FIRST_ROW, col), CellAt(lastItemRow, col));
                 range.NumberFormat = "$#,##0.00";
-                range = sheet.get_Range(CellAt(row - 1, 1), CellAt(row - 1, col));
+                range = sheet.get_Range(CellAt(row - 1, FIRST_COL), CellAt(row - 1, col));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Interior.Color = 10092543;
                 col++;
 
-                sheet.Cells[row++, 1] = "Total Post Tax Adjustments";
+                sheet.Cells[row++, FIRST_COL] = "Total Post Tax Adjustments";
                 range = sheet.get_Range(CellAt(row - 1, col), CellAt(row - 1, col));
-                range.Formula = String.Format("=SUM({0}:{1})", CellAt(1, col), CellAt(lastItemRow, col));
+                range.Formula = String.Format("=SUM({0}:{1})", CellAt(FIRST_ROW, col), CellAt(lastItemRow, col));
                 range.NumberFormat = "$#,##0.00";
-                range = sheet.get_Range(CellAt(row - 1, 1), CellAt(row - 1, col));
+                range = sheet.get_Range(CellAt(row - 1, FIRST_COL), CellAt(row - 1, col));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Interior.Color = 10092543;
                 col++;
 
-                sheet.Cells[row++, 1] = "Total Amount Collected";
+                sheet.Cells[row++, FIRST_COL] = "Total Amount Collected";
                 range = sheet.get_Range(CellAt(row - 1, col), CellAt(row - 1, col));
-                range.Formula = String.Format("=SUM({0}:{1})", CellAt(1, col), CellAt(lastItemRow, col));
+                range.Formula = String.Format("=SUM({0}:{1})", CellAt(FIRST_ROW, col), CellAt(lastItemRow, col));
                 range.NumberFormat = "$#,##0.00";
-                range = sheet.get_Range(CellAt(row - 1, 1), CellAt(row - 1, col));
+                range = sheet.get_Range(CellAt(row - 1, FIRST_COL), CellAt(row - 1, col));
                 range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThick, Excel.XlColorIndex.xlColorIndexAutomatic, 1);
                 range.Interior.Color = 10092543;
                 col++;
