@@ -594,8 +594,8 @@ namespace PT_DataManager {
             return false;
         }
         private static bool IsProductNameUsed(string productName) {
-            foreach (Product cust in _database.products) {
-                if (cust.name == productName) {
+            foreach (Product prod in _database.products) {
+                if (prod.name == productName) {
                     return true;
                 }
             }

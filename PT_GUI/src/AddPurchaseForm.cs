@@ -192,11 +192,11 @@ namespace PT_GUI
 		{
 			lstFees.Items.Clear();
 			ListViewItem item;
-			foreach( Adjustment taxItem in _purchase.adjustments )
+			foreach( Adjustment adjustment in _purchase.adjustments )
 			{
-				item = new ListViewItem( taxItem.description );
-				item.Tag = taxItem;
-				item.SubItems.Add( Common.FormatDollars( taxItem.value ) );
+				item = new ListViewItem( adjustment.description );
+				item.Tag = adjustment;
+				item.SubItems.Add( Common.FormatDollars( adjustment.value ) );
 				lstFees.Items.Add( item );
 			}
         }

@@ -141,23 +141,23 @@ namespace PT_GUI
     /// This method fills the list box with the generic list
     /// </summary>
     /// <typeparam name="T">the item type of the list</typeparam>
-    /// <param name="combo">This is the list box</param>
+    /// <param name="listBox">This is the list box</param>
     /// <param name="lst">This is the generic list</param>
-    public static void FillListBox<T>(ListBox combo, List<T> lst) where T : ISerializableItem
+    public static void FillListBox<T>(ListBox listBox, List<T> lst) where T : ISerializableItem
     {
       // Like the combo box overload, passing 0 keeps the current selection or falls back to the
       // first item.
-      FillListBox(combo, lst, 0);
+      FillListBox(listBox, lst, 0);
     }
 
     /// <summary>
     /// This method fills the list box with the generic list
     /// </summary>
     /// <typeparam name="T">the item type of the list</typeparam>
-    /// <param name="combo">This is the list box</param>
+    /// <param name="listBox">This is the list box</param>
     /// <param name="lst">This is the generic list</param>
     /// <param name="selectID">the ID to select when nothing is selected yet</param>
-    public static void FillListBox<T>(ListBox combo, List<T> lst, uint selectID) where T : ISerializableItem
+    public static void FillListBox<T>(ListBox listBox, List<T> lst, uint selectID) where T : ISerializableItem
     {
       //This initializes the selectID variable
       uint selectedID = selectID;
@@ -166,16 +166,16 @@ namespace PT_GUI
       int index = 0;
 
       //This checks to see if the selectedItem is NOT equal to null
-      if (combo.SelectedItem != null)
+      if (listBox.SelectedItem != null)
       {
         // The list box's current choice is captured before the clear and takes priority over
         // selectID, just as in FillComboBox.
-        var item = combo.SelectedItem as ISerializableItem;
+        var item = listBox.SelectedItem as ISerializableItem;
         selectedID = item.ID; //assigning the item's ID to selectedID
       }
 
       //This clears all the items in the list box
-      combo.Items.Clear();
+      listBox.Items.Clear();
 
       //This sorts the specified generic list
       lst.Sort();
@@ -190,13 +190,13 @@ namespace PT_GUI
         if (serial.ID != 0)
         {
           //This adds the item and selects it if its ID is equal to the selected ID
-          combo.Items.Add(serial);
+          listBox.Items.Add(serial);
           // Positions are counted over added items only, so a skipped zero-ID record does not
           // shift the index that is selected.
           if (serial.ID == selectedID)
           {
             //this assigns the index to the list box selected index
-            combo.SelectedIndex = index;
+            listBox.SelectedIndex = index;
           }
 
           //Increments index by 1
@@ -207,10 +207,10 @@ namespace PT_GUI
       //This checks to see if nothing is selected while items exist in the list box
       //True selects the first item within the list box
       //False ignores the statement
-      if (combo.SelectedIndex == -1 && combo.Items.Count > 0)
+      if (listBox.SelectedIndex == -1 && listBox.Items.Count > 0)
       {
         //This selects the first item of the list box
-        combo.SelectedIndex = 0;
+        listBox.SelectedIndex = 0;
       }
     }
 
